@@ -1,0 +1,212 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Enemy that patrols along Direction, reverses or stops at named triggers, and after a hit hides,
+/// drops a bonus and respawns at its start point.
+/// </summary>
+[Serializable]
+public class scriptMultipleInterupteur : MonoBehaviour
+{
+    public GameObject objLife;
+
+    public GameObject Player;
+
+    public GameObject Parent;
+
+    public bool toucher;
+
+    public Vector3 InitDirection = new Vector3(1f, 0f, 0f);
+
+    public int initRotation;
+
+    public Vector3 Direction = new Vector3(1f, 0f, 0f);
+
+    public int TempsDepartPerso;
+
+    public int TempsReaparitionPerso = 2;
+
+    public bool StartMovingPerso;
+
+    public Vector3 positionInit;
+
+    public Transform TriggerInit;
+
+    public int vitesseEnnemi = 10;
+
+    public int vitesseEnnemiInit = 10;
+
+    public GameObject Reaparition;
+
+    public string GaucheDroiteHautBas;
+
+    public AudioClip audioKill;
+
+    public bool AutoMove;
+
+    public Transform obj_Bonus;
+
+    public GameObject objAudioGestionSfx;
+
+    public new void Start()
+    {
+        Direction = InitDirection;
+        int num = initRotation;
+        Quaternion rotation = transform.rotation;
+        float num2 = rotation.y = num;
+        Quaternion quaternion = transform.rotation = rotation;
+        // Layer 18 ignores layers 0, 12 and 13 globally for every object, not only this enemy.
+        Physics.IgnoreLayerCollision(0, 18, true);
+        Physics.IgnoreLayerCollision(13, 18, true);
+        Physics.IgnoreLayerCollision(12, 18, true);
+        Player = GameObject.Find("Player");
+        objAudioGestionSfx = GameObject.Find("SceneAudioGestionSfx");
+        StartCoroutine(StartMoving());
+    }
+
+    public new void FixedUpdate()
+    {
+        if (StartMovingPerso)
+        {
+            // Speed is a fixed 3 units per second along Direction; vitesseEnnemi is not used here.
+            rigidbody.MovePosition(rigidbody.position + 3 * Direction * Time.deltaTime);
+        }
+    }
+
+    public IEnumerator StartMoving()
+    {
+        yield return new WaitForSeconds(TempsDepartPerso);
+        StartMovingPerso = true;
+    }
+
+    /// <summary>
+    /// Hit sequence: sound, bonus spawn, park off-screen, wait, play the reappearance effect for
+    /// one second, then reset position, heading and facing before moving again.
+    /// </summary>
+    public IEnumerator InitPositionEnnemi()
+    {
+        if ((bool)(UnityEngine.Object)audioKill)
+        {
+            audio.PlayOneShot(audioKill);
+        }
+        Instantiate(obj_Bonus, transform.position, Quaternion.identity);
+        StartMovingPerso = false;
+        // Kinematic while parked so physics does not move the body at the off-screen spot.
+        rigidbody.isKinematic = true;
+        // Far off-screen parking keeps the object alive for this coroutine while removing it from
+        // play.
+        transform.position = new Vector3(1000f, 1000f, 0f);
+        yield return new WaitForSeconds(TempsReaparitionPerso);
+        Reaparition.renderer.enabled = true;
+        Reaparition.SendMessage("PlayAnimReapparition");
+        yield return new WaitForSeconds(1f);
+        Reaparition.renderer.enabled = false;
+        Reaparition.SendMessage("StopAnimReapparition");
+        Direction = InitDirection;
+        // TriggerInit wins over positionInit when both are set; positionInit is used only when no
+        // trigger transform is assigned.
+        if ((bool)(UnityEngine.Object)TriggerInit)
+        {
+            transform.position = TriggerInit.transform.position;
+        }
+        else
+        {
+            transform.position = positionInit;
+        }
+        int num = initRotation;
+        Quaternion rotation = transform.rotation;
+        float num2 = rotation.y = num;
+        Quaternion quaternion = transform.rotation = rotation;
+        rigidbody.isKinematic = false;
+        // Integer division: with TempsReaparitionPerso = 2 this waits 0 seconds, and any value
+        // below 4 gives no extra delay.
+        yield return new WaitForSeconds(TempsReaparitionPerso / 4);
+        yield return new WaitForSeconds(TempsDepartPerso);
+        StartMovingPerso = true;
+    }
+
+    public void ChangeDirectionParceQueToucheNegatif()
+    {
+        Direction.x = 0f - Direction.x;
+        int num = 0;
+        Quaternion rotation = transform.rotation;
+        float num2 = rotation.y = num;
+        Quaternion quaternion = transform.rotation = rotation;
+    }
+
+    public void ChangeDirectionParceQueTouchePositif()
+    {
+        Direction.x = 0f - Direction.x;
+        int num = 180;
+        Quaternion rotation = transform.rotation;
+        float num2 = rotation.y = num;
+        Quaternion quaternion = transform.rotation = rotation;
+    }
+
+    public void ChangeDirectionParceQueTouche()
+    {
+        Direction.x = 0f - Direction.x;
+        // The two checks run in sequence, so a y of 180 is set to 0 and then, now being 0, set
+        // back to 180.
+        if (transform.rotation.y == 180)
+        {
+            int num = 0;
+            Quaternion rotation = transform.rotation;
+            float num2 = rotation.y = num;
+            Quaternion quaternion = transform.rotation = rotation;
+        }
+        if (transform.rotation.y == 0)
+        {
+            int num3 = 180;
+            Quaternion rotation2 = transform.rotation;
+            float num4 = rotation2.y = num3;
+            Quaternion quaternion2 = transform.rotation = rotation2;
+        }
+    }
+
+    /// <summary>
+    /// With AutoMove the enemy bounces off left/right triggers; without it the matching axis is
+    /// zeroed and it stops on that axis.
+    /// </summary>
+    public void OnTriggerEnter(Collider other)
+    {
+        if (AutoMove)
+        {
+            if (((UnityEngine.Object)other).name == "TriggerDroite")
+            {
+                GaucheDroiteHautBas = "Droit";
+                Direction.x = 0f - Direction.x;
+            }
+            if (((UnityEngine.Object)other).name == "TriggerGauche")
+            {
+                GaucheDroiteHautBas = "Gauche";
+                Direction.x = 0f - Direction.x;
+            }
+        }
+        else
+        {
+            if (((UnityEngine.Object)other).name == "TriggerDroite")
+            {
+                GaucheDroiteHautBas = "Droit";
+                Direction.x = 0f;
+            }
+            if (((UnityEngine.Object)other).name == "TriggerGauche")
+            {
+                GaucheDroiteHautBas = "Gauche";
+                Direction.x = 0f;
+            }
+            if (((UnityEngine.Object)other).name == "TriggerVersBas")
+            {
+                GaucheDroiteHautBas = "Bas";
+                Direction.y = 0f;
+            }
+            if (((UnityEngine.Object)other).name == "TriggerVersHaut")
+            {
+                GaucheDroiteHautBas = "Haut";
+                Direction.y = 0f;
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Pausing only pauses the scene music and the hurry-up clip if they are playing; nothing here
+/// resumes them.
+/// </summary>
+[Serializable]
+public class scriptPause : MonoBehaviour
+{
+    public GameObject musicScene;
+
+    public GameObject MusicHurry;
+
+    public void Start()
+    {
+        bool flag = true;
+        musicScene = GameObject.Find("CameraMainCamera");
+        if ((UnityEngine.Object)musicScene != (UnityEngine.Object)null && musicScene.audio.isPlaying == flag)
+        {
+            musicScene.audio.Pause();
+        }
+        MusicHurry = GameObject.Find("HurryUp(Clone)");
+        if ((UnityEngine.Object)MusicHurry != (UnityEngine.Object)null && MusicHurry.audio.isPlaying)
+        {
+            MusicHurry.audio.Pause();
+        }
+    }
+
+    public void Update()
+    {
+    }
+}

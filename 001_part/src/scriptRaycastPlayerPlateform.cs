@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Casts straight up each frame and clears collisions with what lies above the player.
+/// </summary>
+[Serializable]
+public class scriptRaycastPlayerPlateform : MonoBehaviour
+{
+    public Transform player;
+
+    public new void Start()
+    {
+    }
+
+    public new void Update()
+    {
+        RaycastHit hitInfo = default(RaycastHit);
+        if (Physics.Raycast(transform.position, new Vector3(0f, 1f, 0f), out hitInfo))
+        {
+            float distance = hitInfo.distance;
+            // Only elevators 7 to 20 units above switch off layer 21 against layer 9; the setting
+            // is global and stays off.
+            if (((UnityEngine.Object)hitInfo.transform).tag == "elevator" && distance < 20f && distance > 7f)
+            {
+                Physics.IgnoreLayerCollision(21, 9, true);
+            }
+            if (((UnityEngine.Object)hitInfo.transform).tag == "Decor")
+            {
+                // Decor hit overhead stops colliding with the player so jumps pass through from
+                // below.
+                Physics.IgnoreCollision(hitInfo.transform.collider, ((UnityEngine.Component)player).transform.collider);
+            }
+            Debug.DrawLine(transform.position, hitInfo.point, Color.red);
+        }
+    }
+}
