@@ -781,7 +781,7 @@ public class scriptPlayer : MonoBehaviour {
     /// off the collected total, then resets the count to 0. For example, 5 collected while carrying
     /// 2 leaves 3.
     /// </summary>
-    void OeufInvisible()
+    public void OeufInvisible()
     {
         jumpSpeed = InitJumpSpeed;
 
@@ -899,7 +899,7 @@ public class scriptPlayer : MonoBehaviour {
     /// Ends play. Devant and Derriere are moved far along z, and every player collider and trigger
     /// is turned off so nothing reacts until InitPlayer runs.
     /// </summary>
-    void InitPlayerPos()
+    public void InitPlayerPos()
     {
         partieTermine = true;
 
@@ -930,7 +930,7 @@ public class scriptPlayer : MonoBehaviour {
     /// Starts play again facing right with every collider back on. The input and force flags, speed
     /// and motion are cleared and the eggs are dropped before partieTermine is released.
     /// </summary>
-    void InitPlayer()
+    public void InitPlayer()
     {
         int rotY = 180;
 
@@ -1576,7 +1576,7 @@ public class scriptPlayer : MonoBehaviour {
         
 
     }
-    void JumpEnnemiTuer()
+    public void JumpEnnemiTuer()
     {
         OnATuerUnEnnemi = true;
     }
@@ -1585,24 +1585,24 @@ public class scriptPlayer : MonoBehaviour {
     /// These handlers are message entry points that other scripts call. They only set flags, and
     /// Update acts on them in the next frame.
     /// </summary>
-    void EjectionPlayerF()
+    public void EjectionPlayerF()
     {
         OnNePerdPasLesOeufs = false;
 
         EjectionPlayer = true;
     }
 
-    void EjectionPlayerFPorteGauche()
+    public void EjectionPlayerFPorteGauche()
     {
         EjectGauchePorte = true;
     }
 
-    void EjectionPlayerFPorteDroite()
+    public void EjectionPlayerFPorteDroite()
     {
         EjectDroitePorte = true;
     }
 
-    void EjectionPlayerSansPerdreOeufs()
+    public void EjectionPlayerSansPerdreOeufs()
     {
         OnNePerdPasLesOeufs = true;
         EjectionPlayer = true;
@@ -1613,7 +1613,7 @@ public class scriptPlayer : MonoBehaviour {
         EjectionPlayerBas = true;
     }
 
-    void EjectionPlayerBasEnnemiToucheF()
+    public void EjectionPlayerBasEnnemiToucheF()
     {
         EjectionPlayerBasEnnemiTouche = true;
     }

@@ -21,11 +21,11 @@ public class scriptRaycastPlayerPlateform : MonoBehaviour
             float distance = hitInfo.distance;
             // Only elevators 7 to 20 units above switch off layer 21 against layer 9; the setting
             // is global and stays off.
-            if (((UnityEngine.Object)hitInfo.transform).tag == "elevator" && distance < 20f && distance > 7f)
+            if (hitInfo.transform.tag == "elevator" && distance < 20f && distance > 7f)
             {
                 Physics.IgnoreLayerCollision(21, 9, true);
             }
-            if (((UnityEngine.Object)hitInfo.transform).tag == "Decor")
+            if (hitInfo.transform.tag == "Decor")
             {
                 // Decor hit overhead stops colliding with the player so jumps pass through from
                 // below.
