@@ -1481,6 +1481,16 @@ public class scriptPlayer : MonoBehaviour {
             bumper = true;
         }
 
+        // A caught egg is carried and counted, and the scene manager spawns the next one.
+        if ((other.tag == "Oeufs"))
+        {
+            OeufVisible();
+            PlayerPrefs.SetInt("CompteurOeufRecolte", PlayerPrefs.GetInt("CompteurOeufRecolte") + 1);
+            Destroy(other.gameObject);
+            sceneManager = GameObject.Find("CameraMainCamera");
+            (sceneManager.GetComponent(typeof(scenemanager)) as scenemanager).InstantiateStars();
+        }
+
 
     }
 
