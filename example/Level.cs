@@ -21,7 +21,7 @@ public class Level
 	static GameObject Make(string name, Transform parent, params Type[] components)
 	{
 		var go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent;
+		if (parent != null) { go.transform.parent = parent; go.transform.localPosition = Vector3.zero; }
 		foreach (Type t in components) go.AddComponent(t);
 		return go;
 	}
@@ -112,7 +112,7 @@ public class Level
 		// The menu's music object is carried into the level: its Start ran in the menu, so here it
 		// only fades out when the level asks.
 		Make("S_GestionMusicMP", null, typeof(AudioSource), typeof(scriptAudioGestionMusiqueMP)).GetComponent<scriptAudioGestionMusiqueMP>().enabled = false;
-		Make("SceneManager", null, typeof(AudioSource), typeof(scriptAudioGestion));
+		Make("SceneManager", null, typeof(AudioSource), typeof(scriptAudioGestion), typeof(LeaderboardStandIn));
 		Make("SceneAudioGestionSfx", null, typeof(AudioSource), typeof(scriptAudioGestionSfx));
 		Make("Dessin", null, typeof(AudioSource), typeof(tk2dAnimatedSprite), typeof(scriptPlayAnimWithTK2D));
 
@@ -138,7 +138,10 @@ public class Level
 		return level;
 	}
 
-	/// <summary>The player: a character controller 20 high and 10 wide, with its trigger children.</summary>
+	/// <summary>
+	/// The player: a character controller 20 high and 10 wide, with its trigger children on the
+	/// Ignore Raycast layer (2), so that the player's own rays look past them.
+	/// </summary>
 	public static scriptPlayer BuildPlayer(float x, float y)
 	{
 		GameObject body = Make("Player", null, typeof(AudioSource));
@@ -151,6 +154,7 @@ public class Level
 		Transform Trigger(string name, float localY, Vector3 size, params Type[] scripts)
 		{
 			GameObject child = Make(name, body.transform, scripts);
+			child.layer = 2;
 			At(child, 0, localY);
 			Box<BoxCollider>(child, size, true);
 			return child.transform;
