@@ -103,10 +103,9 @@ public class scriptGoupeUnivers : MonoBehaviour {
 				// Sums best scores for levels numeroPremierNiveauUnivers through
 				// numeroDernierNiveauUnivers inclusive; e.g. 3 to 5 reads
 				// "BestScore_Level_03(Clone)", "BestScore_Level_04(Clone)" and
-				// "BestScore_Level_05(Clone)". A number of ten or more gives "Level_010", not
-				// "Level_10". A missing key adds 0, and if the first number exceeds the last only
-				// the bonus levels count.
-				TotalPoints = TotalPoints + PlayerPrefs.GetFloat( ("BestScore_"+"Level_0"+i.ToString()+"(Clone)" )  );
+				// "BestScore_Level_05(Clone)"; ten and more read "Level_10" and so on. A missing key
+				// adds 0, and if the first number exceeds the last only the bonus levels count.
+				TotalPoints = TotalPoints + PlayerPrefs.GetFloat( ("BestScore_"+"Level_"+i.ToString("00")+"(Clone)" )  );
 			}
 			
 			// All six bonus-level scores are added whatever the world's level range is.

@@ -133,7 +133,7 @@ public class scriptRideau : MonoBehaviour
     {
         animation.Play("animRideauOuverture");
         yield return new WaitForSeconds(0.5f);
-        GameObject RideauParent = GameObject.Find(PlayerPrefs.GetString("Rideau(Clone)"));
+        GameObject RideauParent = GameObject.Find("Rideau(Clone)");
         (RideauParent.GetComponent(typeof(aa)) as aa).detruirRideau();
     }
 
