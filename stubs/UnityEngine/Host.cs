@@ -29,6 +29,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			foreach (GameObject go in scene) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			scene.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear(); timers.Clear(); prefabs.Clear();
 			Log.Clear(); Errors.Clear();
 			frame = 0;
