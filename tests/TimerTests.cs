@@ -105,7 +105,7 @@ public class TimerTests : Play
 	[Theory]
 	[InlineData(1f, 0, 0)]
 	[InlineData(0f, 1, 2)]
-	public void NoLoseScreenWhenTheTimeIsNotCountedOrAScreenIsAlreadyShown(float notCounted, int shown, int screens)
+	public void NoLoseScreenWhenTheTimeIsNotCountedOrAScreenIsAlreadyShown(float notCounted, int shown, int counter)
 	{
 		Timer(1);
 		PlayerPrefs.SetFloat("LeTempsEstPasPrisEnCompte", notCounted);
@@ -113,6 +113,6 @@ public class TimerTests : Play
 		Host.Frame();
 		Host.Run(1.5f);
 		Assert.Equal(0, Count("Lose"));
-		Assert.Equal(screens, PlayerPrefs.GetInt("Un_Ecran_YouLose_Ou_YouWin_Affiche"));
+		Assert.Equal(counter, PlayerPrefs.GetInt("Un_Ecran_YouLose_Ou_YouWin_Affiche"));
 	}
 }
