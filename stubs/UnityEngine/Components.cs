@@ -91,7 +91,8 @@ namespace UnityEngine
 		public bool isPlaying { get { return endsAt >= 0f && Time.time < endsAt; } }
 		public bool IsPlaying(string name) { return isPlaying && playing == name; }
 		public bool Play() { return Play(clip); }
-		public bool Play(string name) { playing = name; endsAt = Time.time + 1f; return true; }
+		/// <summary>A clip already playing goes on without rewinding.</summary>
+		public bool Play(string name) { if (!IsPlaying(name)) { playing = name; endsAt = Time.time + 1f; } return true; }
 		public void Stop() { endsAt = -1f; }
 		/// <summary>The clip started last (the stand-in's own, for the host and tests).</summary>
 		public string lastPlayed { get { return playing; } }
