@@ -136,7 +136,8 @@ public class EnemiesTests : Play
 	{
 		PlayerPrefs.SetInt("CompteurOeufEnCours", 2);
 		scriptPlayer p = Player(0);
-		dynamic c = Enemy(0, body).transform.Find("Corps").GetComponent(body);
+		Enemy(0, body);
+		dynamic c = GameObject.Find("Ennemi/Corps").GetComponent(body);
 		c.TriggerPorte = door;
 		c.PasDePerteOeuf = noLoss;
 		Host.Run(0.2f);

@@ -8,7 +8,6 @@ public class LeaderboardStandIn : MonoBehaviour
 {
 	/// <summary>The last score sent per mode: [0] Points, [1] PointsSpicy, [2] PointsUltraSpicy.</summary>
 	public float[] scores = new float[3];
-	public bool signedIn = false;
 
 	void Send(int mode, string call, float total)
 	{

@@ -6,26 +6,20 @@ using System.Linq;
 namespace UnityEngine
 {
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		public Color color = Color.white;
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
-
-	public class MeshRenderer : Renderer { }
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
 
 		public static Camera main
@@ -52,7 +46,6 @@ namespace UnityEngine
 	{
 		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
-		public float length { get { return 1f; } }
 	}
 
 	public class AudioSource : Behaviour

@@ -17,7 +17,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool addToScene)
@@ -29,7 +28,6 @@ namespace UnityEngine
 		}
 
 		public bool activeInHierarchy { get { return activeSelf && (transform.parentTransform == null || transform.parentTransform.gameObject.activeInHierarchy); } }
-		public void SetActive(bool value) { activeSelf = value; }
 
 		public GameObject gameObject { get { return this; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -41,7 +39,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -82,7 +79,6 @@ namespace UnityEngine
 		}
 
 		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return Host.scene.Where(g => g.tag == tag && !g.destroyed && g.activeInHierarchy).ToArray();
@@ -103,10 +99,8 @@ namespace UnityEngine
 		public Camera camera { get { return gameObject.camera; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public bool CompareTag(string t) { return tag == t; }
 		internal virtual void EngineAwake() { }
 	}
 
@@ -129,16 +123,12 @@ namespace UnityEngine
 			MethodInfo m = Host.FindMethod(GetType(), methodName, value != null);
 			return StartCoroutine((IEnumerator)m.Invoke(this, value != null ? new[] { value } : null));
 		}
-		public void StopAllCoroutines() { Host.coroutines.RemoveAll(c => c.owner == this); }
 
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate });
 		}
-		public void CancelInvoke() { Host.invokes.RemoveAll(i => i.owner == this); }
-		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Host.invokes.Any(i => i.owner == this && i.method == methodName); }
 	}
 
 	public sealed class Coroutine

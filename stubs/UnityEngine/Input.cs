@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, A = 97, D = 100, F = 102, T = 116 }
+	public enum KeyCode { None = 0, Escape = 27, A = 97, D = 100, F = 102 }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -14,11 +14,9 @@ namespace UnityEngine
 		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
-		public Vector2 deltaPosition;
-		public int tapCount;
 		public Touch(Vector2 position, TouchPhase phase, int fingerId = 0)
 		{
-			this.position = position; this.phase = phase; this.fingerId = fingerId; deltaPosition = Vector2.zero; tapCount = 1;
+			this.position = position; this.phase = phase; this.fingerId = fingerId;
 		}
 	}
 

@@ -85,7 +85,7 @@ namespace UnityEngine
 				{
 					if (f.IsNotSerialized || f.IsInitOnly) continue;
 					bool engine = type.Assembly == typeof(Object).Assembly;
-					if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!engine && !f.IsPublic) continue;
 					if (engine && f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
@@ -116,9 +116,6 @@ namespace UnityEngine
 			return value;
 		}
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }

@@ -27,8 +27,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
-
 		internal Vector3 lossyScale { get { Vector3 s = localScaleChain(); return new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)); } }
 
 		public Vector3 position
@@ -46,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(p, localScaleChain()); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -69,14 +66,5 @@ namespace UnityEngine
 			for (Transform t = this; t != null; t = t.parentTransform) if (t == other) return true;
 			return false;
 		}
-
-		public Transform Find(string childName)
-		{
-			foreach (Transform c in children) if (c.gameObject.name == childName && !c.destroyed) return c;
-			return null;
-		}
-
-		public void Translate(Vector3 delta) { position += TransformDirection(delta); }
-		public void Rotate(Vector3 euler) { localRotation = localRot * Quaternion.Euler(euler); }
 	}
 }

@@ -23,28 +23,27 @@ public class tk2dAnimatedSprite : tk2dSprite
 	public string[] clipNames = new string[0];
 	[System.NonSerialized] string playing;
 	[System.NonSerialized] int playCount;
-	[System.NonSerialized] float endsAt = -1f;
+	[System.NonSerialized] bool running;
 
 	/// <summary>The clip started last (the stand-in's own, for the host and tests).</summary>
 	public string lastPlayed { get { return playing; } }
-	public bool isPlaying { get { return endsAt >= 0f && Time.time < endsAt; } }
-	public bool IsPlaying(string name) { return isPlaying && playing == name; }
+	public bool isPlaying { get { return running; } }
 
 	public void Play(string name)
 	{
 		playing = name;
-		endsAt = Time.time + 1f;
+		running = true;
 		int run = ++playCount;
 		Host.After(1f, () =>
 		{
-			if (run != playCount || this == null || endsAt < 0f) return;
-			endsAt = -1f;
+			if (run != playCount || this == null) return;
+			running = false;
 			if (animationCompleteDelegate != null) animationCompleteDelegate(this, System.Array.IndexOf(clipNames, name));
 		});
 	}
 
 	public void Play() { Play(playing); }
-	public void Stop() { endsAt = -1f; playCount++; }
+	public void Stop() { running = false; playCount++; }
 }
 
 public class tk2dTextMesh : MonoBehaviour
