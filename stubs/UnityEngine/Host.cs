@@ -50,9 +50,7 @@ namespace UnityEngine
 		}
 
 		public static void Press(string key) { Input.Press(key); }
-		public static void Press(KeyCode key) { Input.Press(Input.KeyName(key)); }
 		public static void Release(string key) { Input.Release(key); }
-		public static void Release(KeyCode key) { Input.Release(Input.KeyName(key)); }
 		public static void Touches(params Touch[] touches) { Input.next = touches; }
 
 		/// <summary>Runs the action once after that much game time.</summary>

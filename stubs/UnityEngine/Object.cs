@@ -86,7 +86,6 @@ namespace UnityEngine
 					if (f.IsNotSerialized || f.IsInitOnly) continue;
 					bool engine = type.Assembly == typeof(Object).Assembly;
 					if (!engine && !f.IsPublic) continue;
-					if (engine && f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
