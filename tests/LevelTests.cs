@@ -122,6 +122,28 @@ public class LevelTests : Play
 		Assert.NotNull(GameObject.Find("BreakingEgg_03(Clone)"));
 	}
 
+	[Fact]
+	public void AnEggTouchedWhileThreeAreCarriedStaysUntilTheyAreDelivered()
+	{
+		Start(eggTarget: 10);
+		PlayerPrefs.SetInt("CompteurOeufEnCours", 3);
+		PlayerPrefs.SetInt("CompteurOeufRecolte", 3);
+		GameObject egg = Eggs().Single();
+		player.transform.position = egg.transform.position;
+		Host.Run(0.1f);
+		Assert.Equal(3, PlayerPrefs.GetInt("CompteurOeufEnCours"));
+		Assert.Equal(3, PlayerPrefs.GetInt("CompteurOeufRecolte"));
+		Assert.False(egg == null);
+		player.transform.position = new Vector3(100, 0, 0);
+		Host.Run(0.1f);
+		Assert.Equal(0, PlayerPrefs.GetInt("CompteurOeufEnCours"));
+		player.transform.position = egg.transform.position;
+		Host.Run(0.1f);
+		Assert.Equal(1, PlayerPrefs.GetInt("CompteurOeufEnCours"));
+		Assert.Equal(4, PlayerPrefs.GetInt("CompteurOeufRecolte"));
+		Assert.True(egg == null);
+	}
+
 	[Theory]
 	[InlineData(1, 300f, "Poulet_Catch_Egg")]
 	[InlineData(2, 700f, "Poulet_Catch_Egg2")]

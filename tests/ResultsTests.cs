@@ -77,7 +77,7 @@ public class ResultsTests : Play
 		Assert.Empty(Host.Errors);
 	}
 
-	// Stars by thirds of the reference, written only when the total beats the mode's best.
+	// Stars by thirds of the reference, written only when the total beats the mode's best, else cleared to 0.
 	[Theory]
 	[InlineData(0, 999, 0, 0)]
 	[InlineData(0, 1000, 0, 1)]
@@ -85,10 +85,10 @@ public class ResultsTests : Play
 	[InlineData(0, 2000, 0, 2)]
 	[InlineData(0, 2999, 0, 2)]
 	[InlineData(0, 3000, 0, 3)]
-	[InlineData(0, 3000, 3000, 9)]
+	[InlineData(0, 3000, 3000, 0)]
 	[InlineData(1, 2000, 1500, 2)]
-	[InlineData(1, 3000, 3500, 9)]
-	[InlineData(2, 3000, 0, 9)]
+	[InlineData(1, 3000, 3500, 0)]
+	[InlineData(2, 3000, 0, 0)]
 	public void StarsFollowTheThirdsOfTheReferenceWhenTheBestIsBeaten(int mode, float total, float best, int stars)
 	{
 		Prefs(mode, total + 400, 0, 0, 0, 400, best);
@@ -97,7 +97,7 @@ public class ResultsTests : Play
 		Host.Frame();
 		string key = "BestEtoile_" + new[] { "", "Spicy_", "UltraSpicy_" }[mode] + "Level_05(Clone)";
 		Assert.Equal(stars, PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs"));
-		Assert.Equal(stars is > 0 and < 9 ? stars : 0, PlayerPrefs.GetFloat(key));
+		Assert.Equal(stars, PlayerPrefs.GetFloat(key));
 		Assert.Equal(total, PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs"));
 	}
 
@@ -140,6 +140,28 @@ public class ResultsTests : Play
 		Host.Run(0.4f);
 		Assert.Equal(saved, PlayerPrefs.GetFloat("BestScore_" + prefix + "Level_05(Clone)"));
 		Assert.Equal(savedStars, PlayerPrefs.GetFloat("BestEtoile_" + prefix + "Level_05(Clone)"));
+	}
+
+	// Stars are cleared with the total: a run that does not beat its best saves none of an earlier level's.
+	[Fact]
+	public void AWinThatDoesNotBeatTheBestKeepsTheSavedStarsAfterAnotherLevelsThreeStarWin()
+	{
+		Make<scriptPlayer>("Player").enabled = false;
+		PlayerPrefs.SetFloat("BestScore_Level_08(Clone)", 7000);
+		PlayerPrefs.SetFloat("BestEtoile_Level_08(Clone)", 1);
+		foreach ((string level, float reference, float total, float stars) in new[] { ("Level_07(Clone)", 3000f, 3100f, 3f), ("Level_08(Clone)", 15000f, 5600f, 1f) })
+		{
+			Prefs(0, total, 0, 0, 0, 0);
+			PlayerPrefs.SetString("NiveauEnCours", level);
+			PlayerPrefs.SetFloat("ScoreRefDuNiveauEnCours", reference);
+			PlayerPrefs.SetFloat("On_A_Gagner_Un_Niveau", 1);
+			Score(null);
+			Host.Frame();
+			Make<scriptRideau>("DecorFond").SendMessage("RideauFermetureTermine");
+			Host.Run(0.4f);
+			Assert.Equal(stars, PlayerPrefs.GetFloat("BestEtoile_" + level));
+		}
+		Assert.Equal(7000, PlayerPrefs.GetFloat("BestScore_Level_08(Clone)"));
 	}
 
 	static srciptGuiLevelScore Lose(string level)

@@ -1481,8 +1481,8 @@ public class scriptPlayer : MonoBehaviour {
             bumper = true;
         }
 
-        // A caught egg is carried and counted, and the scene manager spawns the next one.
-        if ((other.tag == "Oeufs"))
+        // A caught egg is carried and counted, and the scene manager spawns the next one; with three carried it stays.
+        if ((other.tag == "Oeufs") && PlayerPrefs.GetInt("CompteurOeufEnCours") <= 2)
         {
             OeufVisible();
             PlayerPrefs.SetInt("CompteurOeufRecolte", PlayerPrefs.GetInt("CompteurOeufRecolte") + 1);

@@ -68,6 +68,7 @@ public class scriptScoreMenuScore : MonoBehaviour {
 		m_ref_Score_Niveau = PlayerPrefs.GetFloat("ScoreRefDuNiveauEnCours");
 		
 		PlayerPrefs.SetFloat("ScoreTotalDuNiveauEnCOurs", 0);
+		PlayerPrefs.SetFloat("EtoileTotalDuNiveauEnCOurs", 0);
 		Malus = PlayerPrefs.GetFloat("Malus");
 		
 		// Total = coins + time + items + eggs - penalty. Example: 1200 + 300 + 200 + 500 - 2000 =
