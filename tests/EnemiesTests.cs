@@ -121,10 +121,12 @@ public class EnemiesTests : Play
 		Player(0).transform.position = new Vector3(0, 3, 0);
 		scriptEnnemiGlobal g = Enemy(0);
 		g.positionInit = new Vector3(-3, 1, 0);
+		g.initRotation = 180;
 		Host.Run(wait + 0.9f);
 		Assert.Equal(1000, g.transform.position.x);
 		Host.Run(0.2f);
 		Assert.Equal(-3, g.transform.position.x, 0);
+		Assert.Equal(180, g.transform.eulerAngles.y, 2);
 	}
 
 	[Theory]
@@ -150,9 +152,14 @@ public class EnemiesTests : Play
 	{
 		PlayerPrefs.SetInt("CompteurOeufEnCours", 2);
 		Make<scriptAudioGestionSfx>("SceneAudioGestionSfx", typeof(AudioSource)).AudioHurtPiliPili = new AudioClip("aie");
-		Part(Player(0).gameObject, "PlayerTriggerTete", 1, new Vector3(1, 0.4f, 1));
+		scriptPlayer p = Player(0);
+		Part(p.gameObject, "PlayerTriggerTete", 1, new Vector3(1, 0.4f, 1));
+		// A door's push keeps the eggs; the hit from below after it breaks them.
+		p.EjectionPlayerSansPerdreOeufs();
+		Host.Run(1);
+		Assert.Equal(2, PlayerPrefs.GetInt("CompteurOeufEnCours"));
 		scriptEnnemiGlobal g = Enemy(0);
-		g.transform.position = new Vector3(0, 3, 0);
+		g.transform.position = p.transform.position + new Vector3(0, 2, 0);
 		g.InitDirection = new Vector3(0, 1, 0);
 		Host.Frame();
 		Assert.Equal(-1, g.Direction.y);
@@ -173,12 +180,14 @@ public class EnemiesTests : Play
 		g.InitDirection = new Vector3(heading, 0, 0);
 		Host.Frame();
 		Assert.Equal(turned, g.Direction.x);
+		Assert.Equal(turned > 0 ? 180 : 0, g.transform.eulerAngles.y, 2);
 	}
 
 	[Theory]
 	[InlineData("Ennemis", 10, true)]
 	[InlineData("Ennemis", 30, false)]
 	[InlineData("Untagged", 10, false)]
+	[InlineData("Ennemis", -10, false)]
 	public void AnEnemyUnderTheControlRayWithinTwentyBouncesThePlayer(string tag, float height, bool bounced)
 	{
 		scriptPlayer p = Player(20);
@@ -188,6 +197,7 @@ public class EnemiesTests : Play
 		control.Player = p.transform;
 		Host.Run(0.2f);
 		Assert.Equal(bounced, p.transform.position.y > 1.5f);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Theory]
@@ -202,10 +212,12 @@ public class EnemiesTests : Play
 		var m = mover.AddComponent<scriptMultipleInterupteur>();
 		m.AutoMove = auto;
 		m.InitDirection = new Vector3(1, 1, 0);
+		m.initRotation = 180;
 		Box(trigger, Vector3.zero, Vector3.one, true);
 		Host.Run(0.5f);
 		Assert.Equal(new Vector3(x, y, 0), m.Direction);
 		Assert.Equal(side, m.GaucheDroiteHautBas);
 		Assert.Equal(1.38f * y, mover.transform.position.y, 2);
+		Assert.Equal(180, mover.transform.eulerAngles.y, 2);
 	}
 }

@@ -164,6 +164,8 @@ public class ProgressTests : Play
 	[Theory]
 	[InlineData(1, 0, 19, 1, 0f)]
 	[InlineData(1, 1, 20, 0, 1000f)]
+	[InlineData(5, 0, 20, 0, 1000f)]
+	[InlineData(5, 1, 20, 0, 1000f)]
 	[InlineData(10, 0, 26, -6, 1000f)]
 	[InlineData(10, 1, 12, 8, 0f)]
 	[InlineData(10, 2, 27, 20, 0f)]

@@ -29,9 +29,8 @@ public class scriptBonusStage : MonoBehaviour
         {
             for (int i = numeroPremierNiveauUnivers; i <= numeroDernierNiveauUnivers; i++)
             {
-                // Padding depends on the first level, not on i, so a world starting below 10 pads
-                // every level in its range.
-                if (numeroPremierNiveauUnivers < 10)
+                // Levels below 10 are zero-padded, e.g. "Level_03"; 10 and more read "Level_10".
+                if (i < 10)
                 {
                     // Each float is truncated only after being added to the running total, so
                     // fractional stars carry into the cast.
@@ -50,7 +49,7 @@ public class scriptBonusStage : MonoBehaviour
         {
             for (int j = numeroPremierNiveauUnivers; j <= numeroDernierNiveauUnivers; j++)
             {
-                if (numeroPremierNiveauUnivers < 10)
+                if (j < 10)
                 {
                     // In spicy mode only levels 1 and 2 of the world starting at 1 use the
                     // "Level_Spicy_0" name.

@@ -131,7 +131,7 @@ public class scriptDeclancheurAnimation : MonoBehaviour
 					collider.enabled = true;
 				}	
 
-				else if (!ObjAnimationDeclancher.animation.isPlaying)
+				else if (!ObjAnimationDeclancher || !ObjAnimationDeclancher.animation.isPlaying)
 				{
 					StartCoroutine(DeposerBomb());
 				}

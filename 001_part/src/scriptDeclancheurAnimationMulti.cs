@@ -158,7 +158,8 @@ public class scriptDeclancheurAnimationMulti : MonoBehaviour
 			multiInter = false;
 		
 		yield return new WaitForSeconds(TempsAnimation);
-		multiInter = true;
+		if(PasMultiInter  == false)
+			multiInter = true;
 		collider.enabled = true;
 		
 		// Shared index: the next switch touched, whichever it is, plays the other clip.

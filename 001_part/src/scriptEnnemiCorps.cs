@@ -36,7 +36,7 @@ public class scriptEnnemiCorps : MonoBehaviour
 			{
 				audio.PlayOneShot(audioClipHurt);
 				// Player moving right (DirectionX 1) while the enemy heads left flips it and faces
-				// it with rotation.y 180.
+				// it at 180 degrees.
 				if (EnnemiHorizontal && Parent && !(Parent.GetComponent<scriptEnnemiGlobal>().Direction.x >= 0) && Player.GetComponent<scriptPlayer>().DirectionX == 1)
 				{
 					Parent.GetComponent<scriptEnnemiGlobal>().ChangeDirectionParceQueTouchePositif();

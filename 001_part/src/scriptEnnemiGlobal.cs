@@ -47,9 +47,9 @@ public class scriptEnnemiGlobal : MonoBehaviour
 			TempsReaparitionPerso = TempsReaparitionSpicy_1;
 		}
 		Direction = InitDirection;
-		Quaternion rotation = transform.rotation;
-		rotation.y = initRotation;
-		transform.rotation = rotation;
+		Vector3 angles = transform.eulerAngles;
+		angles.y = initRotation;
+		transform.eulerAngles = angles;
 		// Layer 18 is set to ignore layers 0, 12 and 13; this is global physics state, not per
 		// object.
 		Physics.IgnoreLayerCollision(0, 18, true);
@@ -110,9 +110,9 @@ public class scriptEnnemiGlobal : MonoBehaviour
 		{
 			transform.position = positionInit;
 		}
-		Quaternion rotation = transform.rotation;
-		rotation.y = initRotation;
-		transform.rotation = rotation;
+		Vector3 angles = transform.eulerAngles;
+		angles.y = initRotation;
+		transform.eulerAngles = angles;
 		rigidbody.isKinematic = false;
 		yield return new WaitForSeconds(TempsDepartPerso);
 		StartMovingPerso = true;
@@ -122,35 +122,35 @@ public class scriptEnnemiGlobal : MonoBehaviour
 	{
 		// Flips only the sign; the speed magnitude is kept.
 		Direction.x = -Direction.x;
-		Quaternion rotation = transform.rotation;
-		rotation.y = 0;
-		transform.rotation = rotation;
+		Vector3 angles = transform.eulerAngles;
+		angles.y = 0;
+		transform.eulerAngles = angles;
 	}
 
 	public virtual void ChangeDirectionParceQueTouchePositif()
 	{
 		Direction.x = -Direction.x;
-		Quaternion rotation = transform.rotation;
-		rotation.y = 180;
-		transform.rotation = rotation;
+		Vector3 angles = transform.eulerAngles;
+		angles.y = 180;
+		transform.eulerAngles = angles;
 	}
 
 	public virtual void ChangeDirectionParceQueTouche()
 	{
 		Direction.x = -Direction.x;
-		// Compares the raw quaternion component with 180 and 0; for any other value the facing
-		// stays unchanged while the direction still flips.
-		if (transform.rotation.y == 180)
+		// Compares the facing angle, rounded, with 180 and 0; for any other value the facing stays
+		// unchanged while the direction still flips.
+		if (Mathf.Round(transform.eulerAngles.y) == 180)
 		{
-			Quaternion rotation = transform.rotation;
-			rotation.y = 0;
-			transform.rotation = rotation;
+			Vector3 angles = transform.eulerAngles;
+			angles.y = 0;
+			transform.eulerAngles = angles;
 		}
-		else if (transform.rotation.y == 0)
+		else if (Mathf.Round(transform.eulerAngles.y) == 0)
 		{
-			Quaternion rotation = transform.rotation;
-			rotation.y = 180;
-			transform.rotation = rotation;
+			Vector3 angles = transform.eulerAngles;
+			angles.y = 180;
+			transform.eulerAngles = angles;
 		}
 	}
 

@@ -54,9 +54,9 @@ public class scriptMultipleInterupteur : MonoBehaviour
     {
         Direction = InitDirection;
         int num = initRotation;
-        Quaternion rotation = transform.rotation;
+        Vector3 rotation = transform.eulerAngles;
         float num2 = rotation.y = num;
-        Quaternion quaternion = transform.rotation = rotation;
+        transform.eulerAngles = rotation;
         // Layer 18 ignores layers 0, 12 and 13 globally for every object, not only this enemy.
         Physics.IgnoreLayerCollision(0, 18, true);
         Physics.IgnoreLayerCollision(13, 18, true);
@@ -116,9 +116,9 @@ public class scriptMultipleInterupteur : MonoBehaviour
             transform.position = positionInit;
         }
         int num = initRotation;
-        Quaternion rotation = transform.rotation;
+        Vector3 rotation = transform.eulerAngles;
         float num2 = rotation.y = num;
-        Quaternion quaternion = transform.rotation = rotation;
+        transform.eulerAngles = rotation;
         rigidbody.isKinematic = false;
         // Integer division: with TempsReaparitionPerso = 2 this waits 0 seconds, and any value
         // below 4 gives no extra delay.
@@ -131,38 +131,36 @@ public class scriptMultipleInterupteur : MonoBehaviour
     {
         Direction.x = 0f - Direction.x;
         int num = 0;
-        Quaternion rotation = transform.rotation;
+        Vector3 rotation = transform.eulerAngles;
         float num2 = rotation.y = num;
-        Quaternion quaternion = transform.rotation = rotation;
+        transform.eulerAngles = rotation;
     }
 
     public void ChangeDirectionParceQueTouchePositif()
     {
         Direction.x = 0f - Direction.x;
         int num = 180;
-        Quaternion rotation = transform.rotation;
+        Vector3 rotation = transform.eulerAngles;
         float num2 = rotation.y = num;
-        Quaternion quaternion = transform.rotation = rotation;
+        transform.eulerAngles = rotation;
     }
 
     public void ChangeDirectionParceQueTouche()
     {
         Direction.x = 0f - Direction.x;
-        // The two checks run in sequence, so a y of 180 is set to 0 and then, now being 0, set
-        // back to 180.
-        if (transform.rotation.y == 180)
+        if (Mathf.Round(transform.eulerAngles.y) == 180)
         {
             int num = 0;
-            Quaternion rotation = transform.rotation;
+            Vector3 rotation = transform.eulerAngles;
             float num2 = rotation.y = num;
-            Quaternion quaternion = transform.rotation = rotation;
+            transform.eulerAngles = rotation;
         }
-        if (transform.rotation.y == 0)
+        else if (Mathf.Round(transform.eulerAngles.y) == 0)
         {
             int num3 = 180;
-            Quaternion rotation2 = transform.rotation;
+            Vector3 rotation2 = transform.eulerAngles;
             float num4 = rotation2.y = num3;
-            Quaternion quaternion2 = transform.rotation = rotation2;
+            transform.eulerAngles = rotation2;
         }
     }
 

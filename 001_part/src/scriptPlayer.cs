@@ -1620,11 +1620,13 @@ public class scriptPlayer : MonoBehaviour {
 
     void EjectionPlayerBasF()
     {
+        OnNePerdPasLesOeufs = false;
         EjectionPlayerBas = true;
     }
 
     public void EjectionPlayerBasEnnemiToucheF()
     {
+        OnNePerdPasLesOeufs = false;
         EjectionPlayerBasEnnemiTouche = true;
     }
 

@@ -15,13 +15,12 @@ public class scriptPlayerEnnemiControl : MonoBehaviour {
 		RaycastHit hitsol;
 		float distanceWithGround= 1;
 
-		// A miss leaves distanceWithGround at 1, so a miss still passes the 20-unit test and reads
-		// hitsol from the failed cast.
+		// A miss leaves hitsol empty, with no transform to read.
 		if (Physics.Raycast(transform.position, new Vector3(0,-1,0), out hitsol))
 				distanceWithGround = hitsol.distance;
 
 		//Gestion trigger tué ennemi
-				if ((hitsol.transform.tag == "Ennemis") && (distanceWithGround <= 20)){
+				if (hitsol.transform && (hitsol.transform.tag == "Ennemis") && (distanceWithGround <= 20)){
 					((scriptPlayer)Player.GetComponent(typeof(scriptPlayer))).JumpEnnemiTuer ();
 					
 				}
