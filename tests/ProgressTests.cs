@@ -202,7 +202,7 @@ public class ProgressTests : Play
 	public void TheResultsScreenOpensAWorldsBonusLevelAtItsStars(int world, int stars)
 	{
 		PlayerPrefs.SetInt("Univers", world);
-		for (int mode = 0; mode < (world == 1 ? 2 : 3); mode++)
+		for (int mode = 0; mode < 3; mode++)
 		{
 			PlayerPrefs.SetInt("ModeDifficulte", mode);
 			Stars(world * 9 - 8, mode, stars - 1);

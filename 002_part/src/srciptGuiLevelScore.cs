@@ -183,7 +183,6 @@ public class srciptGuiLevelScore : MonoBehaviour
 							y = 1;
 							for(;y <= 9;y++)
 							{  
-								// In world 1 only modes 0 and 1 add anything to the total.
 								if(PlayerPrefs.GetInt("ModeDifficulte") == 0 )
 								{
 									// World 1 keys are zero-padded, "Level_01" to "Level_09".
@@ -205,6 +204,10 @@ public class srciptGuiLevelScore : MonoBehaviour
 
 								    	}
 								} 
+								if(PlayerPrefs.GetInt("ModeDifficulte") == 2)
+								{
+									compteurEtoileUnivers = compteurEtoileUnivers + PlayerPrefs.GetFloat("BestEtoile_UltraSpicy_Level_0" + y.ToString()+ "(Clone)");
+								}
 							}
 
 							// The thresholds per world are 11, 18, 18, 21, 22 and 25 stars over
