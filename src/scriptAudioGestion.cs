@@ -1,6 +1,4 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class scriptAudioGestion : MonoBehaviour

@@ -1,6 +1,4 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class scriptAudioGestionMusiqueMP : MonoBehaviour
@@ -31,13 +29,13 @@ public class scriptAudioGestionMusiqueMP : MonoBehaviour
             {
                 if (i < 10)
                 {
-                    PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock_Levels/Prefab/Level_0", i.ToString()), "1"), "NiveauDeverouille");
-                    PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock_Levels/Prefab/Level_0", i.ToString()), "0"), "NiveauDeverouille");
+                    PlayerPrefs.SetString("Unlock_Levels/Prefab/Level_0" + i.ToString() + "1", "NiveauDeverouille");
+                    PlayerPrefs.SetString("Unlock_Levels/Prefab/Level_0" + i.ToString() + "0", "NiveauDeverouille");
                 }
                 else
                 {
-                    PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock_Levels/Prefab/Level_", i.ToString()), "1"), "NiveauDeverouille");
-                    PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock_Levels/Prefab/Level_", i.ToString()), "0"), "NiveauDeverouille");
+                    PlayerPrefs.SetString("Unlock_Levels/Prefab/Level_" + i.ToString() + "1", "NiveauDeverouille");
+                    PlayerPrefs.SetString("Unlock_Levels/Prefab/Level_" + i.ToString() + "0", "NiveauDeverouille");
                 }
             }
 

@@ -1,7 +1,5 @@
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class scriptBonusStage : MonoBehaviour
@@ -34,13 +32,11 @@ public class scriptBonusStage : MonoBehaviour
                 {
                     // Each float is truncated only after being added to the running total, so
                     // fractional stars carry into the cast.
-                    compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestEtoile_", "Level_0"), i.ToString()),
-                        "(Clone)")));
+                    compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat("BestEtoile_" + "Level_0" + i.ToString() + "(Clone)"));
                 }
                 else
                 {
-                    compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestEtoile_", "Level_"),
-                        i.ToString()), "(Clone)")));
+                    compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat("BestEtoile_" + "Level_" + i.ToString() + "(Clone)"));
                 }
             }
         }
@@ -55,19 +51,16 @@ public class scriptBonusStage : MonoBehaviour
                     // "Level_Spicy_0" name.
                     if ((numeroPremierNiveauUnivers == 1 && j == 1) || (numeroPremierNiveauUnivers == 1 && j == 2))
                     {
-                        compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat(RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestEtoile_Spicy_", "Level_Spicy_0"), j.ToString()), "(Clone)")));
+                        compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat("BestEtoile_Spicy_" + "Level_Spicy_0" + j.ToString() + "(Clone)"));
                     }
                     else
                     {
-                        compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat(RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestEtoile_Spicy_", "Level_0"), j.ToString()), "(Clone)")));
+                        compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat("BestEtoile_Spicy_" + "Level_0" + j.ToString() + "(Clone)"));
                     }
                 }
                 else
                 {
-                    compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat(RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestEtoile_Spicy_", "Level_"), j.ToString()), "(Clone)")));
+                    compteurEtoileUnivers = (int)(compteurEtoileUnivers + PlayerPrefs.GetFloat("BestEtoile_Spicy_" + "Level_" + j.ToString() + "(Clone)"));
                 }
             }
         }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class scriptCadenas : MonoBehaviour
@@ -15,7 +14,7 @@ public class scriptCadenas : MonoBehaviour
 	{
 		// The key combines the level name and the current difficulty, so each mode unlocks
 		// separately; for example level "A" in mode 1 uses Unlock_A1.
-		if (PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock_",nomDuNiveau),(object)PlayerPrefs.GetInt("ModeDifficulte"))) == "NiveauDeverouille")
+		if (PlayerPrefs.GetString("Unlock_" + nomDuNiveau + PlayerPrefs.GetInt("ModeDifficulte")) == "NiveauDeverouille")
 		{
 			Vector3 position = transform.position;
 			// The padlock is hidden by moving it to y = 1000, not destroyed.
@@ -28,7 +27,7 @@ public class scriptCadenas : MonoBehaviour
 	public virtual void DeverouillerApresPub()
 	{
 		// Saves the unlock under the same key format that Start reads.
-		PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock_",nomDuNiveau),(object)PlayerPrefs.GetInt("ModeDifficulte")),"NiveauDeverouille");
+		PlayerPrefs.SetString("Unlock_" + nomDuNiveau + PlayerPrefs.GetInt("ModeDifficulte"),"NiveauDeverouille");
 		Vector3 position = transform.position;
 		position.y = 1000;
 		transform.position = position;

@@ -25,7 +25,7 @@ public class scriptEjectionBonusEnnemi : UnityEngine.MonoBehaviour {
         UnityEngine.Physics.IgnoreLayerCollision(13, 2, true);
         Piece();
     }
-    public virtual void Piece() => StartCoroutine_Auto(RandomBonus());
+    public virtual void Piece() => StartCoroutine(RandomBonus());
     /// <summary>
     /// Picks what goes left, then the right-hand drop depends on it: a bonus on the left forces a
     /// coin on the right, a coin on the left rolls a bonus on the right. One burst therefore always

@@ -17,7 +17,7 @@ public class scriptEjectionPieces : UnityEngine.MonoBehaviour {
         UnityEngine.Physics.IgnoreLayerCollision(12, 9, true);
         UnityEngine.Physics.IgnoreLayerCollision(9, 13, true);
         UnityEngine.Physics.IgnoreLayerCollision(13, 2, true);
-        StartCoroutine_Auto(Piece());
+        StartCoroutine(Piece());
     }
     public virtual System.Collections.IEnumerator Piece() {
         RandomBonus();

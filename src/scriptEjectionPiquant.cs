@@ -28,7 +28,7 @@ public class scriptEjectionPiquant : UnityEngine.MonoBehaviour {
         // afterwards.
         DirectionTempo = ((scriptEnnemiGlobal)this.GetComponent(typeof(scriptEnnemiGlobal))).Direction;
         ((scriptEnnemiGlobal)this.GetComponent(typeof(scriptEnnemiGlobal))).Direction = new UnityEngine.Vector3(0, 0, 0);
-        StartCoroutine_Auto(Wait2());
+        StartCoroutine(Wait2());
     }
     /// <summary>
     /// The enemy pauses 1 s, throws, then stays still 1 s more before moving again.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Enemy that patrols along Direction, reverses or stops at named triggers, and after a hit hides,
