@@ -4,7 +4,7 @@ using UnityEngine;
 /// Each frame re-arms a three-second cycle: once more than 0.2 s past FlashStart the renderer turns
 /// on and the start moves 3 s ahead, and 80 ms past it the renderer turns off.
 /// </summary>
-public class @Neon : MonoBehaviour {
+public class Neon : MonoBehaviour {
 
     private float clignote = 0.5f;
 

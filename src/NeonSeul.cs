@@ -5,7 +5,7 @@ using System.Collections;
 /// Flickers one neon sign when a collider with the matching numbered name enters its trigger; the
 /// sign stays hidden until then.
 /// </summary>
-public class @NeonSeul : MonoBehaviour {
+public class NeonSeul : MonoBehaviour {
 
     private bool useSound;
     private Vector3 RepopPos;

@@ -49,7 +49,7 @@ public class scriptMultipleInterupteur : MonoBehaviour
 
     public GameObject objAudioGestionSfx;
 
-    public new void Start()
+    public void Start()
     {
         Direction = InitDirection;
         int num = initRotation;
@@ -65,7 +65,7 @@ public class scriptMultipleInterupteur : MonoBehaviour
         StartCoroutine(StartMoving());
     }
 
-    public new void FixedUpdate()
+    public void FixedUpdate()
     {
         if (StartMovingPerso)
         {

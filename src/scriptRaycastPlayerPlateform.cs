@@ -9,11 +9,11 @@ public class scriptRaycastPlayerPlateform : MonoBehaviour
 {
     public Transform player;
 
-    public new void Start()
+    public void Start()
     {
     }
 
-    public new void Update()
+    public void Update()
     {
         RaycastHit hitInfo = default(RaycastHit);
         if (Physics.Raycast(transform.position, new Vector3(0f, 1f, 0f), out hitInfo))

@@ -27,7 +27,7 @@ public class scriptRideau : MonoBehaviour
 
     public int C_Pub;
 
-    public new void Start()
+    public void Start()
     {
         // Counter persists across loads; the ad is asked for on every second curtain, since the
         // count resets to 0 after reaching 2.
@@ -107,7 +107,7 @@ public class scriptRideau : MonoBehaviour
         UnityEngine.Object.Instantiate(Resources.Load(PlayerPrefs.GetString("PrefabNiveauEnCours")), new Vector3(0f, -42.00427f, -151.3629f), Quaternion.identity);
     }
 
-    public new void Update()
+    public void Update()
     {
         if (UnloadMemory)
         {

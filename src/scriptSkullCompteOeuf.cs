@@ -26,7 +26,7 @@ public class scriptSkullCompteOeuf : MonoBehaviour
 
     public GameObject LaPlanche;
 
-    public new void Start()
+    public void Start()
     {
         Player = GameObject.Find("Player");
         compteurEgg = GameObject.Find("CompteurOeuf");

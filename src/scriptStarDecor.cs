@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class scriptStarDecor : MonoBehaviour
 {
-    public new void Start()
+    public void Start()
     {
     }
 
