@@ -63,7 +63,7 @@ public class Touch1 : MonoBehaviour {
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_09Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
 		// Resources.Load returns null if the prefab is absent, and Instantiate then throws.
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
 		// Only x is moved, so the menu keeps the prefab's own y and z.
 		float X=331.7271f;
 		Vector3 position=GO.transform.position;
@@ -74,7 +74,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="Univers_Cadenas_L03"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_18Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
 		float X=331.7271f;
 		Vector3 position=GO.transform.position;
 		position.x=X;
@@ -84,7 +84,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="Univers_Cadenas_L04"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_27Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
 		float X=331.7271f;
 		Vector3 position=GO.transform.position;
 		position.x=X;
@@ -94,7 +94,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="Univers_Cadenas_L05"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_36Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
 		float X=331.7271f;
 		Vector3 position=GO.transform.position;
 		position.x=X;
@@ -104,7 +104,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="Univers_Cadenas_L06"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_45Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
 		float X=331.7271f;
 		Vector3 position=GO.transform.position;
 		position.x=X;
@@ -118,7 +118,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_02_A"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_02");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		// Throws if the group is not in the scene, because temp is used without a null check.
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		// Exact float comparison: any drift from this x, however small, selects the other
@@ -138,7 +138,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_02_B"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_Spicy_02");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -154,7 +154,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_03"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_03");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -170,7 +170,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_04"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_04");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -186,7 +186,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_05"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_05");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -202,7 +202,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_06"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_06");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -218,7 +218,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_07"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_07");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -234,7 +234,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_08"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_08");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;
@@ -250,7 +250,7 @@ public class Touch1 : MonoBehaviour {
 		if(NAME=="U1_09"){
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_09");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
-		GameObject GO=(GameObject)Instantiate(((GameObject)Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject))));
+		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
 		float X=331.7271f;

@@ -127,7 +127,7 @@ public class scriptCompteur : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		if ((bool)objLife)
+		if (objLife)
 		{
 			// Picks the life image whose index equals the current life count, using the first
 			// texture of that entry.
@@ -285,7 +285,7 @@ public class scriptCompteur : MonoBehaviour
 		million = compteur / 1000000 % 10;
 		// Each digit image is optional. An unassigned Transform is skipped, so fewer digits can be
 		// displayed.
-		if ((bool)objUnite)
+		if (objUnite)
 		{
 			// The digit value is used as the animation index, so entries 0 to 9 must hold the
 			// images for digits 0 to 9.
@@ -330,7 +330,7 @@ public class scriptCompteur : MonoBehaviour
 				objUnite.renderer.material.mainTexture = (objUnite.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[9].textures[0];
 			}
 		}
-		if ((bool)objDixaine)
+		if (objDixaine)
 		{
 			if (dixaine == 0)
 			{
@@ -375,7 +375,7 @@ public class scriptCompteur : MonoBehaviour
 				objDixaine.renderer.material.mainTexture = (objUnite.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[9].textures[0];
 			}
 		}
-		if ((bool)objCentaine)
+		if (objCentaine)
 		{
 			if (centaine == 0)
 			{
@@ -420,7 +420,7 @@ public class scriptCompteur : MonoBehaviour
 				objCentaine.renderer.material.mainTexture = (objUnite.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[9].textures[0];
 			}
 		}
-		if ((bool)objMillier)
+		if (objMillier)
 		{
 			if (millier == 0)
 			{
@@ -464,7 +464,7 @@ public class scriptCompteur : MonoBehaviour
 				objMillier.renderer.material.mainTexture = (objUnite.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[9].textures[0];
 			}
 		}
-		if ((bool)objDixK)
+		if (objDixK)
 		{
 			if (dixK == 0)
 			{
@@ -508,7 +508,7 @@ public class scriptCompteur : MonoBehaviour
 				objDixK.renderer.material.mainTexture = (objUnite.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[9].textures[0];
 			}
 		}
-		if ((bool)objCentK)
+		if (objCentK)
 		{
 			if (centK == 0)
 			{
@@ -552,7 +552,7 @@ public class scriptCompteur : MonoBehaviour
 				objCentK.renderer.material.mainTexture = (objUnite.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[9].textures[0];
 			}
 		}
-		if ((bool)objMillion)
+		if (objMillion)
 		{
 			if (million == 0)
 			{

@@ -51,7 +51,7 @@ public class scriptInterMultiple : MonoBehaviour
 		if (other.name == "PlayerTriggerTouch" && EnableB)
 		{
 			// An empty slot is skipped, so any subset of the five slots may be filled.
-			if ((bool)Plateform_01 && EnableB)
+			if (Plateform_01 && EnableB)
 			{
 				// Platform moving right. At rest it starts at +vitesseEnnemiInit; otherwise its
 				// current x speed is negated. Example: with vitesseEnnemiInit 3, x goes 0 -> 3 ->
@@ -109,7 +109,7 @@ public class scriptInterMultiple : MonoBehaviour
 			}
 			// Same toggle rules as slot 1. Each slot is handled on its own, so one platform
 			// without the component does not stop the rest.
-			if ((bool)Plateform_02 && EnableB)
+			if (Plateform_02 && EnableB)
 			{
 				if ((scriptMultipleInterupteur)Plateform_02.GetComponent(typeof(scriptMultipleInterupteur)) != null && ((scriptMultipleInterupteur)Plateform_02.GetComponent(typeof(scriptMultipleInterupteur))).GaucheDroiteHautBas == "Droit")
 				{
@@ -157,7 +157,7 @@ public class scriptInterMultiple : MonoBehaviour
 				}
 			}
 			// Same toggle rules as slot 1.
-			if ((bool)Plateform_03 && EnableB)
+			if (Plateform_03 && EnableB)
 			{
 				if ((scriptMultipleInterupteur)Plateform_03.GetComponent(typeof(scriptMultipleInterupteur)) != null && ((scriptMultipleInterupteur)Plateform_03.GetComponent(typeof(scriptMultipleInterupteur))).GaucheDroiteHautBas == "Droit")
 				{
@@ -205,7 +205,7 @@ public class scriptInterMultiple : MonoBehaviour
 				}
 			}
 			// Same toggle rules as slot 1.
-			if ((bool)Plateform_04 && EnableB)
+			if (Plateform_04 && EnableB)
 			{
 				if ((scriptMultipleInterupteur)Plateform_04.GetComponent(typeof(scriptMultipleInterupteur)) != null && ((scriptMultipleInterupteur)Plateform_04.GetComponent(typeof(scriptMultipleInterupteur))).GaucheDroiteHautBas == "Droit")
 				{
@@ -253,7 +253,7 @@ public class scriptInterMultiple : MonoBehaviour
 				}
 			}
 			// Same toggle rules as slot 1.
-			if ((bool)Plateform_05 && EnableB)
+			if (Plateform_05 && EnableB)
 			{
 				if ((scriptMultipleInterupteur)Plateform_05.GetComponent(typeof(scriptMultipleInterupteur)) != null && ((scriptMultipleInterupteur)Plateform_05.GetComponent(typeof(scriptMultipleInterupteur))).GaucheDroiteHautBas == "Droit")
 				{

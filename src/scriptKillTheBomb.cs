@@ -71,7 +71,7 @@ public class scriptKillTheBomb : MonoBehaviour
 			}
 			// With no Explosion assigned, DeposerBomb is never invoked and the object is not
 			// destroyed.
-			if ((bool)Explosion)
+			if (Explosion)
 			{
 				// The delay is a whole number of seconds because TempsAvantInstantiation is an
 				// int.
@@ -81,7 +81,7 @@ public class scriptKillTheBomb : MonoBehaviour
 		if (other.tag == "LampeBonus")
 		{
 			((scriptLampeBonus)other.GetComponent(typeof(scriptLampeBonus))).GoGoBonus();
-			if ((bool)Explosion)
+			if (Explosion)
 			{
 				Invoke("DeposerBomb", TempsAvantInstantiation);
 			}
@@ -94,7 +94,7 @@ public class scriptKillTheBomb : MonoBehaviour
 	/// </summary>
 	public void DeposerBomb()
 	{
-		if ((bool)objDeclancheur)
+		if (objDeclancheur)
 		{
 			((scriptDeclancheurAnimation)objDeclancheur.GetComponent(typeof(scriptDeclancheurAnimation))).CreationBoulet();
 		}
@@ -119,12 +119,12 @@ public class scriptKillTheBomb : MonoBehaviour
 					UnityEngine.Object.Instantiate(Resources.Load("Score/G_Points_Items3"), base.transform.position, Quaternion.identity);
 				}
 				// The item total is kept in PlayerPrefs, so it persists beyond this scene.
-				PlayerPrefs.SetFloat("ItemRecupereDuNiveauEnCours", PlayerPrefs.GetFloat("ItemRecupereDuNiveauEnCours") + (float)nombrePointsAjouteAuScore);
+				PlayerPrefs.SetFloat("ItemRecupereDuNiveauEnCours", PlayerPrefs.GetFloat("ItemRecupereDuNiveauEnCours") + nombrePointsAjouteAuScore);
 				((scriptAudioGestion)objSceneManager.GetComponent(typeof(scriptAudioGestion))).PlayOneShot();
 				LaPlanche = GameObject.Find("LaPlanche");
 				// The plank rises by 0.6 per item until it reaches y 16. The last step can
 				// overshoot, for example 15.8 -> 16.4.
-				if ((bool)LaPlanche && !(LaPlanche.transform.localPosition.y >= 16f))
+				if (LaPlanche && !(LaPlanche.transform.localPosition.y >= 16f))
 				{
 					float y = LaPlanche.transform.localPosition.y + 0.6f;
 					Vector3 localPosition = LaPlanche.transform.localPosition;
@@ -134,12 +134,12 @@ public class scriptKillTheBomb : MonoBehaviour
 			}
 			else
 			{
-				PlayerPrefs.SetFloat("ScoreCoinsDuNiveauEnCours", PlayerPrefs.GetFloat("ScoreCoinsDuNiveauEnCours") + (float)nombrePointsAjouteAuScore);
+				PlayerPrefs.SetFloat("ScoreCoinsDuNiveauEnCours", PlayerPrefs.GetFloat("ScoreCoinsDuNiveauEnCours") + nombrePointsAjouteAuScore);
 				((scriptAudioGestion)objSceneManager.GetComponent(typeof(scriptAudioGestion))).PlayOneShot();
 				LaPlanche = GameObject.Find("LaPlanche");
 				// A coin raises the plank by half as much as an item, 0.3, under the same cap of
 				// 16.
-				if ((bool)LaPlanche && !(LaPlanche.transform.localPosition.y >= 16f))
+				if (LaPlanche && !(LaPlanche.transform.localPosition.y >= 16f))
 				{
 					float y = LaPlanche.transform.localPosition.y + 0.3f;
 					Vector3 localPosition = LaPlanche.transform.localPosition;

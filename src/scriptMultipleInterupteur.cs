@@ -86,7 +86,7 @@ public class scriptMultipleInterupteur : MonoBehaviour
     /// </summary>
     public IEnumerator InitPositionEnnemi()
     {
-        if ((bool)(UnityEngine.Object)audioKill)
+        if (audioKill)
         {
             audio.PlayOneShot(audioKill);
         }
@@ -106,7 +106,7 @@ public class scriptMultipleInterupteur : MonoBehaviour
         Direction = InitDirection;
         // TriggerInit wins over positionInit when both are set; positionInit is used only when no
         // trigger transform is assigned.
-        if ((bool)(UnityEngine.Object)TriggerInit)
+        if (TriggerInit)
         {
             transform.position = TriggerInit.transform.position;
         }
@@ -171,12 +171,12 @@ public class scriptMultipleInterupteur : MonoBehaviour
     {
         if (AutoMove)
         {
-            if (((UnityEngine.Object)other).name == "TriggerDroite")
+            if (other.name == "TriggerDroite")
             {
                 GaucheDroiteHautBas = "Droit";
                 Direction.x = 0f - Direction.x;
             }
-            if (((UnityEngine.Object)other).name == "TriggerGauche")
+            if (other.name == "TriggerGauche")
             {
                 GaucheDroiteHautBas = "Gauche";
                 Direction.x = 0f - Direction.x;
@@ -184,22 +184,22 @@ public class scriptMultipleInterupteur : MonoBehaviour
         }
         else
         {
-            if (((UnityEngine.Object)other).name == "TriggerDroite")
+            if (other.name == "TriggerDroite")
             {
                 GaucheDroiteHautBas = "Droit";
                 Direction.x = 0f;
             }
-            if (((UnityEngine.Object)other).name == "TriggerGauche")
+            if (other.name == "TriggerGauche")
             {
                 GaucheDroiteHautBas = "Gauche";
                 Direction.x = 0f;
             }
-            if (((UnityEngine.Object)other).name == "TriggerVersBas")
+            if (other.name == "TriggerVersBas")
             {
                 GaucheDroiteHautBas = "Bas";
                 Direction.y = 0f;
             }
-            if (((UnityEngine.Object)other).name == "TriggerVersHaut")
+            if (other.name == "TriggerVersHaut")
             {
                 GaucheDroiteHautBas = "Haut";
                 Direction.y = 0f;

@@ -16,12 +16,12 @@ public class scriptPause : MonoBehaviour
     {
         bool flag = true;
         musicScene = GameObject.Find("CameraMainCamera");
-        if ((UnityEngine.Object)musicScene != (UnityEngine.Object)null && musicScene.audio.isPlaying == flag)
+        if (musicScene != null && musicScene.audio.isPlaying == flag)
         {
             musicScene.audio.Pause();
         }
         MusicHurry = GameObject.Find("HurryUp(Clone)");
-        if ((UnityEngine.Object)MusicHurry != (UnityEngine.Object)null && MusicHurry.audio.isPlaying)
+        if (MusicHurry != null && MusicHurry.audio.isPlaying)
         {
             MusicHurry.audio.Pause();
         }

@@ -29,7 +29,7 @@ public class scriptRaycastPlayerPlateform : MonoBehaviour
             {
                 // Decor hit overhead stops colliding with the player so jumps pass through from
                 // below.
-                Physics.IgnoreCollision(hitInfo.transform.collider, ((UnityEngine.Component)player).transform.collider);
+                Physics.IgnoreCollision(hitInfo.transform.collider, player.transform.collider);
             }
             Debug.DrawLine(transform.position, hitInfo.point, Color.red);
         }

@@ -68,22 +68,22 @@ public class scriptRideau : MonoBehaviour
             if (PlayerPrefs.GetInt("ModeDifficulte") == 0)
             {
                 // An unset best reads as 0, so the first positive score is saved.
-                if (!((double)PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs") <= (double)PlayerPrefs.GetFloat("BestScore_" + PlayerPrefs.GetString("NiveauEnCours"))))
+                if (!(PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs") <= PlayerPrefs.GetFloat("BestScore_" + PlayerPrefs.GetString("NiveauEnCours"))))
                 {
                     PlayerPrefs.SetFloat("BestScore_" + PlayerPrefs.GetString("NiveauEnCours"), PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs"));
                 }
-                if (!((double)PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs") <= (double)PlayerPrefs.GetFloat("BestEtoile_" + PlayerPrefs.GetString("NiveauEnCours"))))
+                if (!(PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs") <= PlayerPrefs.GetFloat("BestEtoile_" + PlayerPrefs.GetString("NiveauEnCours"))))
                 {
                     PlayerPrefs.SetFloat("BestEtoile_" + PlayerPrefs.GetString("NiveauEnCours"), PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs"));
                 }
             }
             if (PlayerPrefs.GetInt("ModeDifficulte") == 1)
             {
-                if (!((double)PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs") <= (double)PlayerPrefs.GetFloat("BestScore_Spicy_" + PlayerPrefs.GetString("NiveauEnCours"))))
+                if (!(PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs") <= PlayerPrefs.GetFloat("BestScore_Spicy_" + PlayerPrefs.GetString("NiveauEnCours"))))
                 {
                     PlayerPrefs.SetFloat("BestScore_Spicy_" + PlayerPrefs.GetString("NiveauEnCours"), PlayerPrefs.GetFloat("ScoreTotalDuNiveauEnCOurs"));
                 }
-                if (!((double)PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs") <= (double)PlayerPrefs.GetFloat("BestEtoile_Spicy_" + PlayerPrefs.GetString("NiveauEnCours"))))
+                if (!(PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs") <= PlayerPrefs.GetFloat("BestEtoile_Spicy_" + PlayerPrefs.GetString("NiveauEnCours"))))
                 {
                     PlayerPrefs.SetFloat("BestEtoile_Spicy_" + PlayerPrefs.GetString("NiveauEnCours"), PlayerPrefs.GetFloat("EtoileTotalDuNiveauEnCOurs"));
                 }
@@ -92,7 +92,7 @@ public class scriptRideau : MonoBehaviour
         // Player is detached from any moving parent before being placed, so the new position is
         // not relative to that parent.
         Player = GameObject.Find("Player");
-        if ((UnityEngine.Object)Player.transform.parent != (UnityEngine.Object)null)
+        if (Player.transform.parent != null)
         {
             Player.transform.parent = null;
         }
@@ -159,11 +159,11 @@ public class scriptRideau : MonoBehaviour
         {
             UnityEngine.Object.Destroy(array4[num2]);
         }
-        if ((bool)(UnityEngine.Object)GameObject.Find("MenuScore(Clone)"))
+        if (GameObject.Find("MenuScore(Clone)"))
         {
             UnityEngine.Object.Destroy(GameObject.Find("MenuScore(Clone)"));
         }
-        if ((bool)(UnityEngine.Object)GameObject.Find("MenuScoreYouLose(Clone)"))
+        if (GameObject.Find("MenuScoreYouLose(Clone)"))
         {
             UnityEngine.Object.Destroy(GameObject.Find("MenuScoreYouLose(Clone)"));
         }

@@ -40,7 +40,7 @@ public class scriptSkullCompteOeuf : MonoBehaviour
     /// </summary>
     public void OnTriggerEnter(Collider other)
     {
-        if (((UnityEngine.Object)other).name != "Player" || PlayerPrefs.GetInt("CompteurOeufEnCours") <= 0)
+        if (other.name != "Player" || PlayerPrefs.GetInt("CompteurOeufEnCours") <= 0)
         {
             return;
         }
