@@ -65,9 +65,8 @@ public class Touch1 : MonoBehaviour {
 		// Resources.Load returns null if the prefab is absent, and Instantiate then throws.
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
 		// Only x is moved, so the menu keeps the prefab's own y and z.
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		
@@ -75,9 +74,8 @@ public class Touch1 : MonoBehaviour {
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_18Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		
@@ -85,9 +83,8 @@ public class Touch1 : MonoBehaviour {
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_27Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		
@@ -95,9 +92,8 @@ public class Touch1 : MonoBehaviour {
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_36Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		
@@ -105,9 +101,8 @@ public class Touch1 : MonoBehaviour {
 		PlayerPrefs.SetString("Niveau_A_Debloque_Apres_Pub","Levels/Prefab/Level_45Bis");
 		PlayerPrefs.SetString("Quel_Cadenas_A_Deverouiller",NAME);
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads", typeof(GameObject)));
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		
@@ -124,9 +119,8 @@ public class Touch1 : MonoBehaviour {
 		// Exact float comparison: any drift from this x, however small, selects the other
 		// placement.
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -141,9 +135,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -157,9 +150,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -173,9 +165,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -189,9 +180,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -205,9 +195,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -221,9 +210,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -237,9 +225,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{
@@ -253,9 +240,8 @@ public class Touch1 : MonoBehaviour {
 		GameObject GO=(GameObject)Instantiate(Resources.Load("Menu_Proposer_Ads_Level", typeof(GameObject)));
 		temp=GameObject.Find("Groupe_Level_01_09(Clone)");
 		if(temp.transform.position.x==-714.5292f){
-		float X=331.7271f;
 		Vector3 position=GO.transform.position;
-		position.x=X;
+		position.x=331.7271f;
 		GO.transform.position=position;
 		}
 		else{

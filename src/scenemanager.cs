@@ -104,7 +104,6 @@ public class scenemanager : MonoBehaviour
 	// Start (Use this for initialization)
 	public virtual IEnumerator Start ()
 	{
-		bool tourne = true;
 		
 		// Initialisation de l'Univers pour scriptMenuScore
 		PlayerPrefs.SetInt("Univers", Univers);
@@ -122,29 +121,25 @@ public class scenemanager : MonoBehaviour
 		if (PlayerPrefs.GetInt("ModeDifficulte") == 1)
 		{
 			//Petit Hack pour ne pas etre decaleavec le mode spicy tuto
-			int valZ = 42;
 			Vector3 vect3 = objModeSpicy.localPosition;
-			vect3.y = valZ;
+			vect3.y = 42;
 			objModeSpicy.localPosition = vect3;			
 		}
 		if (PlayerPrefs.GetInt("ModeDifficulte") == 2){} 
 
 		// Divers Cleanning
-		GameObject[] Foo = null;
-		
-		Foo = GameObject.FindGameObjectsWithTag("AVirerInit");
+		GameObject[] objetsAVirer = GameObject.FindGameObjectsWithTag("AVirerInit");
 		// Destroy takes effect at the end of the frame, so these objects can still be found during
 		// the rest of Start.
-		for (int a = 0, b = Foo.Length; a < b ; a++) Destroy(Foo[a]);
+		foreach (GameObject objet in objetsAVirer) Destroy(objet);
 		
 		// Initialisation de l'instance de départ du joueur si besoin
 		if(InitPositionPlayer)
 		{
 			Player = GameObject.Find("Player");
-			float posz = valeurInitPlayer;
-			Vector3 PtsVie = Player.transform.position;
-			PtsVie.x = posz;
-			Player.transform.position = PtsVie;
+			Vector3 position = Player.transform.position;
+			position.x = valeurInitPlayer;
+			Player.transform.position = position;
 		}
 		
 		if(UnlockUnivers)
@@ -157,7 +152,7 @@ public class scenemanager : MonoBehaviour
 		
 		VersionIpad = true;
 		
-		if (VersionIpad == tourne)
+		if (VersionIpad)
 		{
 			PlayerPrefs.SetInt("VersionIPad",1);
 			// camera refers to the Camera on this same GameObject. All four cameras get the same
@@ -167,19 +162,16 @@ public class scenemanager : MonoBehaviour
 			Camera_OeufDuPerso.camera.orthographicSize = 115;
 			CameraPlayer.camera.orthographicSize = 115;
 			
-			float posZ = 16;
 			Vector3 vect3 = this.transform.localPosition;
-			vect3.y = posZ;
+			vect3.y = 16;
 			this.transform.localPosition = vect3;			
 			
-			float posZ2 = 23.14598f;
 			Vector3 vect3Bis = G_Ipad.transform.localPosition;
-			vect3Bis.y = posZ2;
+			vect3Bis.y = 23.14598f;
 			G_Ipad.transform.localPosition = vect3Bis;
 			
-			float posZ3 = 3.064915f;
 			Vector3 vect3Tris = objGUI.transform.localPosition;
-			vect3Tris.y = posZ3;
+			vect3Tris.y = 3.064915f;
 			objGUI.transform.localPosition = vect3Tris;
 			
 			Commande_Jump = GameObject.Find("Commande_Jump");
@@ -227,16 +219,14 @@ public class scenemanager : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("MerciPourAvoirAcheteLeJeu") == "Achete")
 			{
-				float posZ3 = 2.5f;
 				Vector3 vect3Tris = objGUI.transform.localPosition;
-				vect3Tris.y = posZ3;
+				vect3Tris.y = 2.5f;
 				objGUI.transform.localPosition = vect3Tris;
 			}
 			else
 			{
-				int posZ3 = -17;
 				Vector3 vect3Tris = objGUI.transform.localPosition;
-				vect3Tris.y = posZ3;
+				vect3Tris.y = -17;
 				objGUI.transform.localPosition = vect3Tris;
 			}
 			
@@ -410,10 +400,8 @@ public class scenemanager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		
-		GameObject[] Foo = null;
-		
-		Foo = GameObject.FindGameObjectsWithTag("Rideau");
-		for (int a = 0, b = Foo.Length; a < b ; a++) Destroy(Foo[a]);
+		GameObject[] rideaux = GameObject.FindGameObjectsWithTag("Rideau");
+		foreach (GameObject rideau in rideaux) Destroy(rideau);
 	}
 	
 	public virtual void InstantiateObj ()
@@ -616,12 +604,10 @@ public class scenemanager : MonoBehaviour
 		objTimer.SendMessage("TempsRestant");
 		
 		// On détruit tous les objets qui ne servent plus a rien histoire de pas trop ramé
-		GameObject[] Foo = null;
-		
 		// Remaining eggs are destroyed before the 0.2 s wait, while the last collected egg can
 		// still be counted during that wait.
-		Foo = GameObject.FindGameObjectsWithTag("Oeufs");
-		for (int a = 0, b = Foo.Length; a < b ; a++) Destroy(Foo[a]);
+		GameObject[] oeufs = GameObject.FindGameObjectsWithTag("Oeufs");
+		foreach (GameObject oeuf in oeufs) Destroy(oeuf);
 		
 		// Laisser le temps de récupérer le dernier Oeuf
 		yield return new WaitForSeconds(0.2f);

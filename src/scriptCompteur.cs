@@ -223,8 +223,7 @@ public class scriptCompteur : MonoBehaviour
 	/// </summary>
 	public void LifeMoins()
 	{
-		bool flag = true;
-		if (nombreDeVie >= 1 && PerteVieEnable == flag)
+		if (nombreDeVie >= 1 && PerteVieEnable)
 		{
 			nombreDeVie--;
 			objLife.renderer.material.mainTexture = (objLife.GetComponent<scriptSystemAnimation2DNew>() as scriptSystemAnimation2DNew).systemAnimNew[nombreDeVie].textures[0];

@@ -51,23 +51,20 @@ public class scriptGoupeUnivers : MonoBehaviour {
 	void Awake(){
 		if(PlayerPrefs.GetString("MerciPourAvoirAcheteLeJeu") == "Achete" ){
 			if(ObjOtherGame != null){
-				float x_value  = 7.931396f;
 				Vector3 v  = ObjOtherGame.transform.localPosition;
-				v.x = x_value;
+				v.x = 7.931396f;
 				ObjOtherGame.transform.localPosition = v;
 			}
 			if(ObjGameCenter != null){
-				float x_value  = 44.36444f;
 				Vector3 v  = ObjGameCenter.transform.localPosition;
-				v.x = x_value;
+				v.x = 44.36444f;
 				ObjGameCenter.transform.localPosition = v;
 			}
 			if(ObjUnlockFullVersion != null){
-				int y_value = 1000 ;
 				Vector3 v  = ObjUnlockFullVersion.transform.localPosition;
 				// Moving the unlock button to y = 1000 takes it out of view instead of disabling
 				// it.
-				v.y = y_value;
+				v.y = 1000;
 				ObjUnlockFullVersion.transform.localPosition = v;
 			}
 		}
@@ -139,21 +136,18 @@ public class scriptGoupeUnivers : MonoBehaviour {
 		// without reloading it.
 		if(PlayerPrefs.GetString("MerciPourAvoirAcheteLeJeu") == "Achete" ){
 			if(ObjOtherGame != null){
-				float x_value  = 7.931396f;
 				Vector3 v  = ObjOtherGame.transform.localPosition;
-				v.x = x_value;
+				v.x = 7.931396f;
 				ObjOtherGame.transform.localPosition = v;
 			}
 			if(ObjGameCenter != null){
-				float x_value  = 44.36444f;
 				Vector3 v  = ObjGameCenter.transform.localPosition;
-				v.x = x_value;
+				v.x = 44.36444f;
 				ObjGameCenter.transform.localPosition = v;
 			}
 			if(ObjUnlockFullVersion != null){
-				int y_value = 1000 ;
 				Vector3 v  = ObjUnlockFullVersion.transform.localPosition;
-				v.y = y_value;
+				v.y = 1000;
 				ObjUnlockFullVersion.transform.localPosition = v;
 			}
 		}

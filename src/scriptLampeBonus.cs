@@ -43,9 +43,8 @@ public class scriptLampeBonus : MonoBehaviour
 			// is reached.
 			if (objPlancheBonus.transform.position.y == TargetVector3.y)
 			{
-				float y2 = TargetVector3.y;
 				Vector3 position2 = objPlancheBonus.transform.position;
-				position2.y = y2;
+				position2.y = TargetVector3.y;
 				objPlancheBonus.transform.position = position2;
 				Monter = false;
 				NewTarget = false;

@@ -48,9 +48,8 @@ public class scriptLampeBonus1 : MonoBehaviour
 		// exactly 34.
 		if (objPlancheBonus.transform.localPosition.y >= 34f)
 		{
-			int num = 34;
 			Vector3 localPosition2 = objPlancheBonus.transform.localPosition;
-			localPosition2.y = num;
+			localPosition2.y = 34;
 			objPlancheBonus.transform.localPosition = localPosition2;
 			Monter = false;
 			NewTarget = false;

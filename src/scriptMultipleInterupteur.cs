@@ -52,9 +52,8 @@ public class scriptMultipleInterupteur : MonoBehaviour
     public void Start()
     {
         Direction = InitDirection;
-        int num = initRotation;
         Vector3 rotation = transform.eulerAngles;
-        float num2 = rotation.y = num;
+        rotation.y = initRotation;
         transform.eulerAngles = rotation;
         // Layer 18 ignores layers 0, 12 and 13 globally for every object, not only this enemy.
         Physics.IgnoreLayerCollision(0, 18, true);
@@ -114,9 +113,8 @@ public class scriptMultipleInterupteur : MonoBehaviour
         {
             transform.position = positionInit;
         }
-        int num = initRotation;
         Vector3 rotation = transform.eulerAngles;
-        float num2 = rotation.y = num;
+        rotation.y = initRotation;
         transform.eulerAngles = rotation;
         rigidbody.isKinematic = false;
         // Integer division: with TempsReaparitionPerso = 2 this waits 0 seconds, and any value
@@ -129,18 +127,16 @@ public class scriptMultipleInterupteur : MonoBehaviour
     public void ChangeDirectionParceQueToucheNegatif()
     {
         Direction.x = 0f - Direction.x;
-        int num = 0;
         Vector3 rotation = transform.eulerAngles;
-        float num2 = rotation.y = num;
+        rotation.y = 0;
         transform.eulerAngles = rotation;
     }
 
     public void ChangeDirectionParceQueTouchePositif()
     {
         Direction.x = 0f - Direction.x;
-        int num = 180;
         Vector3 rotation = transform.eulerAngles;
-        float num2 = rotation.y = num;
+        rotation.y = 180;
         transform.eulerAngles = rotation;
     }
 
@@ -149,17 +145,15 @@ public class scriptMultipleInterupteur : MonoBehaviour
         Direction.x = 0f - Direction.x;
         if (Mathf.Round(transform.eulerAngles.y) == 180)
         {
-            int num = 0;
             Vector3 rotation = transform.eulerAngles;
-            float num2 = rotation.y = num;
+            rotation.y = 0;
             transform.eulerAngles = rotation;
         }
         else if (Mathf.Round(transform.eulerAngles.y) == 0)
         {
-            int num3 = 180;
-            Vector3 rotation2 = transform.eulerAngles;
-            float num4 = rotation2.y = num3;
-            transform.eulerAngles = rotation2;
+            Vector3 rotation = transform.eulerAngles;
+            rotation.y = 180;
+            transform.eulerAngles = rotation;
         }
     }
 

@@ -14,9 +14,8 @@ public class scriptPause : MonoBehaviour
 
     public void Start()
     {
-        bool flag = true;
         musicScene = GameObject.Find("CameraMainCamera");
-        if (musicScene != null && musicScene.audio.isPlaying == flag)
+        if (musicScene != null && musicScene.audio.isPlaying)
         {
             musicScene.audio.Pause();
         }

@@ -138,7 +138,6 @@ public class scriptPlayer : MonoBehaviour {
 	}
     void Update()
     {
-        bool True = true;
 
         if (!partieTermine)
         {
@@ -147,8 +146,7 @@ public class scriptPlayer : MonoBehaviour {
             // The game is side-view, so z is pinned to 0 every frame to keep the player on the
             // play plane.
             Vector3 pos = transform.position;
-            float Yo = 0;
-            pos.z = Yo;
+            pos.z = 0;
             transform.position = pos;
 
 
@@ -246,10 +244,8 @@ public class scriptPlayer : MonoBehaviour {
                 {
 
                     Footstep();
-                    int rotY = 180;
                     Quaternion Temporot = transform.rotation;
-                    float Yi = rotY;
-                    Temporot.y = Yi;
+                    Temporot.y = 180;
                     transform.rotation = Temporot;
                     GestionAccelerationPerso();
                     jeToucheBoutonDroite = true;
@@ -263,10 +259,8 @@ public class scriptPlayer : MonoBehaviour {
                 {
 
                     Footstep();
-                    int rotY = 0;
                     Quaternion Temporot = transform.rotation;
-                    float Yi = rotY;
-                    Temporot.y = Yi;
+                    Temporot.y = 0;
                     transform.rotation = Temporot;
                     GestionAccelerationPerso();
                     jeToucheBoutonGauche = true;
@@ -335,10 +329,8 @@ public class scriptPlayer : MonoBehaviour {
 
                 if ((OuSuisJe == "Droite") && (!Toucher))
                 {
-                    int rotY = 180;
                     Quaternion Temporot = transform.rotation;
-                    float Yi = rotY;
-                    Temporot.y = Yi;
+                    Temporot.y = 180;
                     transform.rotation = Temporot;
                     // Air control builds x speed in steps: slowly while under the threshold, five
                     // times faster above it. The thresholds differ by side, 2.5 for right and -1.5
@@ -352,10 +344,8 @@ public class scriptPlayer : MonoBehaviour {
 
                 if ((OuSuisJe == "Gauche") && (!Toucher))
                 {
-                    int rotY = 0;
                     Quaternion Temporot = transform.rotation;
-                    float Yi = rotY;
-                    Temporot.y = Yi;
+                    Temporot.y = 0;
                     transform.rotation = Temporot;
                     if (moveDirection.x < -1.5f)
                         moveDirection.x = moveDirection.x - 500 * Time.deltaTime;
@@ -400,9 +390,9 @@ public class scriptPlayer : MonoBehaviour {
 
             // A jump from the ground, or while the jump trigger allows it, does not use up a
             // mid-air jump.
-            if ((controller.isGrounded || ((PlayerTriggerSaut.GetComponent(typeof(scriptPlayerTriggerSaut)) as scriptPlayerTriggerSaut).SautEnable == True)))
+            if ((controller.isGrounded || ((PlayerTriggerSaut.GetComponent(typeof(scriptPlayerTriggerSaut)) as scriptPlayerTriggerSaut).SautEnable == true)))
             {
-                if (Input.GetKeyDown("space") || (Jumpons == True))
+                if (Input.GetKeyDown("space") || (Jumpons == true))
                 {
 
                     TapisRoulant = false;
@@ -419,9 +409,9 @@ public class scriptPlayer : MonoBehaviour {
             }
             // Mid-air jumps raise AddCompteurSaut. It resets on landing and when leaving an air
             // zone or a bumper.
-            if ((!controller.isGrounded && (AddCompteurSaut < (nombreDeSautAutorise + PlayerPrefs.GetInt("JumpPlayerPlusUn"))) && !((PlayerTriggerSaut.GetComponent(typeof(scriptPlayerTriggerSaut)) as scriptPlayerTriggerSaut).SautEnable == True)))
+            if ((!controller.isGrounded && (AddCompteurSaut < (nombreDeSautAutorise + PlayerPrefs.GetInt("JumpPlayerPlusUn"))) && !((PlayerTriggerSaut.GetComponent(typeof(scriptPlayerTriggerSaut)) as scriptPlayerTriggerSaut).SautEnable == true)))
             {
-                if (Input.GetKeyDown("space") || (Jumpons == True))
+                if (Input.GetKeyDown("space") || (Jumpons == true))
                 {
 
                     TapisRoulant = false;
@@ -903,15 +893,13 @@ public class scriptPlayer : MonoBehaviour {
     {
         partieTermine = true;
 
-        int z = -800000;
 
         Vector3 Postemp = Devant.transform.localPosition;
-        Postemp.z = z;
+        Postemp.z = -800000;
         Devant.transform.localPosition = Postemp;
 
-        z = -800000;
         Postemp = Derriere.transform.localPosition;
-        Postemp.z = z;
+        Postemp.z = -800000;
         Derriere.transform.localPosition = Postemp;
 
 
@@ -932,23 +920,19 @@ public class scriptPlayer : MonoBehaviour {
     /// </summary>
     public void InitPlayer()
     {
-        int rotY = 180;
 
         Quaternion Temporot = this.transform.rotation;
-        float Yi = rotY;
-        Temporot.y = Yi;
+        Temporot.y = 180;
         this.transform.rotation = Temporot;
 
-        int z = 0;
 
         Vector3 Postemp = Devant.transform.localPosition;
-        Postemp.z = z;
+        Postemp.z = 0;
         Devant.transform.localPosition = Postemp;
 
-        z = 0;
         Postemp = Derriere.transform.localPosition;
-        Postemp.z = z;
-        Derriere.transform.localPosition = Postemp; ;
+        Postemp.z = 0;
+        Derriere.transform.localPosition = Postemp;
 
         GetComponent<Collider>().enabled = true;
         PlayerTriggerElevator.collider.enabled = true;
@@ -989,20 +973,16 @@ public class scriptPlayer : MonoBehaviour {
 
                 GameObject Tuto_01 = GameObject.Find("Tuto_01_Move");
 
-                int posi_y = 1000;
                 Vector3 f = Tuto_01.transform.position;
-                float y = posi_y;
-                f.y = y;
+                f.y = 1000;
                 Tuto_01.transform.position = f;
 
                 PlayerPrefs.SetFloat("Phase_Tuto", 1);
 
                 GameObject Tuto_02 = GameObject.Find("Tuto_02_Catch_Egg");
 
-                float posi_x = 34.98436f;
                 Vector3 TempoPosCam = Tuto_02.transform.localPosition;
-                float x = posi_x;
-                TempoPosCam.y = x;
+                TempoPosCam.y = 34.98436f;
                 Tuto_02.transform.localPosition = TempoPosCam;
 
                 Neon = GameObject.Find("Neon");
@@ -1022,21 +1002,17 @@ public class scriptPlayer : MonoBehaviour {
 
                 Starss = GameObject.Find("Starss(Clone)");
 
-                int posi_x = -148;
 
                 Vector3 f = Starss.transform.localPosition;
-                float x = posi_x;
-                f.x = x;
+                f.x = -148;
                 Starss.transform.localPosition = f;
 
 
                 GameObject PanelsMAting = GameObject.Find("CubeEtoile");
 
-                posi_x = -148;
 
                 Vector3 f2 = PanelsMAting.transform.localPosition;
-                  x = posi_x;
-                f2.x = x;
+                f2.x = -148;
                 PanelsMAting.transform.localPosition = f2;
 
 
@@ -1049,10 +1025,8 @@ public class scriptPlayer : MonoBehaviour {
                 
                 GameObject Tuto_02 = GameObject.Find("Tuto_02_Catch_Egg");
 
-                int posi_y = 1000;
                 Vector3 f3 = Tuto_02.transform.position;
-                float y = posi_y;
-                f3.y = y;
+                f3.y = 1000;
                 Tuto_02.transform.position = f3;
 
                 GameObject Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
@@ -1067,20 +1041,16 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
 
-                        float posi_y2 = -6.702244f;
                         Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        float y2 = posi_y2;
-                        TempoPosCam4.y = y2;
+                        TempoPosCam4.y = -6.702244f;
                         Tuto_03.transform.localPosition = TempoPosCam4;
 
 
                     }
                     else
                     {
-                        float posi_y2 = 9.656651f;
                         Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        float y2 = posi_y2;
-                        TempoPosCam4.y = y2;
+                        TempoPosCam4.y = 9.656651f;
                         Tuto_03.transform.localPosition = TempoPosCam4;
 
                     }
@@ -1094,10 +1064,8 @@ public class scriptPlayer : MonoBehaviour {
                     {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
-                        float posi_y2 = -6.702244f;
                         Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        float y2 = posi_y2;
-                        TempoPosCam4.y = y2;
+                        TempoPosCam4.y = -6.702244f;
                         Tuto_03.transform.localPosition = TempoPosCam4;
 
 
@@ -1108,10 +1076,8 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg_Pub");
 
 
-                        float posi_y2 = 9.656651f;
                         Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        float y2 = posi_y2;
-                        TempoPosCam4.y = y2;
+                        TempoPosCam4.y = 9.656651f;
                         Tuto_03.transform.localPosition = TempoPosCam4;
 
                     }
@@ -1155,10 +1121,8 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
 
-                        float posi_y2 = -6.702244f;
                         Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        float y2 = posi_y2;
-                        TempoPosCam4.y = y2;
+                        TempoPosCam4.y = -6.702244f;
                         Tuto_03.transform.localPosition = TempoPosCam4;
                     }
                     else
@@ -1175,10 +1139,8 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
 
-                        float posi_y2 = -6.702244f;
                         Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        float y2 = posi_y2;
-                        TempoPosCam4.y = y2;
+                        TempoPosCam4.y = -6.702244f;
                         Tuto_03.transform.localPosition = TempoPosCam4;
                     }
                     else
@@ -1190,10 +1152,8 @@ public class scriptPlayer : MonoBehaviour {
 
                 }
 
-                int posi_y = 1000;
                 Vector3 MakesureToDestroy = Tuto_03.transform.position;
-                float y = posi_y;
-                MakesureToDestroy.y = y;
+                MakesureToDestroy.y = 1000;
                 Tuto_03.transform.position = MakesureToDestroy;
 
 
@@ -1203,29 +1163,23 @@ public class scriptPlayer : MonoBehaviour {
 
 
                 Tuto_04 = GameObject.Find("Tuto_04_Jump_double_tap");
-                posi_y = 1000;
                 MakesureToDestroy = Tuto_04.transform.position;
-                y = posi_y;
-                MakesureToDestroy.y = y;
+                MakesureToDestroy.y = 1000;
                 Tuto_04.transform.position = MakesureToDestroy;
 
 
                 Cercle_Rouge = GameObject.Find("GameObject/CercleRouge");
 
-                int posi_x = 106;
                 Vector3 CercleRougeDest = Cercle_Rouge.transform.localPosition;
-                float x = posi_x;
-                CercleRougeDest.x = x;
+                CercleRougeDest.x = 106;
                 Cercle_Rouge.transform.localPosition = CercleRougeDest;
 
 
 
                 GameObject Tuto_05 = GameObject.Find("Tuto_05_catch_eggs_needed");
 
-                float posi_y3 = 33.39969f;
                 Vector3 TempoPos = Tuto_05.transform.localPosition;
-                float y3 = posi_y3;
-                TempoPos.y = y3;
+                TempoPos.y = 33.39969f;
                 Tuto_05.transform.localPosition = TempoPos;
 
 
@@ -1246,10 +1200,8 @@ public class scriptPlayer : MonoBehaviour {
 
             {
                 // Uses the Cercle_Rouge reference kept from the previous step.
-                int posi_xx = 48;
                 Vector3 CercleRougeDest = Cercle_Rouge.transform.localPosition;
-                float xx = posi_xx;
-                CercleRougeDest.x = xx;
+                CercleRougeDest.x = 48;
                 Cercle_Rouge.transform.localPosition = CercleRougeDest;
 
 
@@ -1284,17 +1236,13 @@ public class scriptPlayer : MonoBehaviour {
                 GameObject Tuto_06 = GameObject.Find("Tuto_06");
                 GameObject Tuto_06_Bis = GameObject.Find("Tuto_06_Bis");
 
-                int posi_y = 1000;
                 Vector3 TempoPos = Tuto_06.transform.localPosition;
-                float y = posi_y;
-                TempoPos.y = y;
+                TempoPos.y = 1000;
                 Tuto_06.transform.localPosition = TempoPos;
 
 
-                posi_y = 23;
                 TempoPos = Tuto_06_Bis.transform.localPosition;
-                y = posi_y;
-                TempoPos.y = y;
+                TempoPos.y = 23;
                 Tuto_06_Bis.transform.localPosition = TempoPos;
 
             }
@@ -1306,20 +1254,16 @@ public class scriptPlayer : MonoBehaviour {
             {
                 GameObject Tuto_06_Bis = GameObject.Find("Tuto_06_Bis");
 
-                int posi_y = 1000;
                 Vector3 TempoPos = Tuto_06_Bis.transform.localPosition;
-                float y = posi_y;
-                TempoPos.y = y;
+                TempoPos.y = 1000;
                 Tuto_06_Bis.transform.localPosition = TempoPos;
 
 
                 GameObject Tuto_07 = GameObject.Find("Tuto_07");
 
 
-                posi_y = 31;
                 TempoPos = Tuto_07.transform.localPosition;
-                y = posi_y;
-                TempoPos.y = y;
+                TempoPos.y = 31;
                 Tuto_07.transform.localPosition = TempoPos;
 
 
@@ -1334,10 +1278,8 @@ public class scriptPlayer : MonoBehaviour {
             {
                 GameObject Tuto_07 = GameObject.Find("Tuto_07");
 
-                int posi_y = 1000;
                 Vector3 MakesureToDestroy = Tuto_07.transform.position;
-                float y = posi_y;
-                MakesureToDestroy.y = y;
+                MakesureToDestroy.y = 1000;
                 Tuto_07.transform.position = MakesureToDestroy;
 
 
@@ -1353,8 +1295,7 @@ public class scriptPlayer : MonoBehaviour {
                 GameObject Tuto_08 = GameObject.Find("Tuto_08");
 
                 Vector3 TempoPos = Tuto_08.transform.localPosition;
-                float y = 31.55302f;
-                TempoPos.y = y;
+                TempoPos.y = 31.55302f;
                 Tuto_08.transform.localPosition = TempoPos;
 
 
@@ -1369,10 +1310,8 @@ public class scriptPlayer : MonoBehaviour {
             {
                 GameObject Tuto_08 = GameObject.Find("Tuto_08");
 
-                int posi_y = 1000;
                 Vector3 MakesureToDestroy = Tuto_08.transform.position;
-                float y = posi_y;
-                MakesureToDestroy.y = y;
+                MakesureToDestroy.y = 1000;
                 Tuto_08.transform.position = MakesureToDestroy;
             }
         }

@@ -15,7 +15,7 @@ public class scriptRaycastPlayerPlateform : MonoBehaviour
 
     public void Update()
     {
-        RaycastHit hitInfo = default(RaycastHit);
+        RaycastHit hitInfo;
         if (Physics.Raycast(transform.position, new Vector3(0f, 1f, 0f), out hitInfo))
         {
             float distance = hitInfo.distance;

@@ -35,9 +35,7 @@ public class scriptRideau : MonoBehaviour
         C_Pub++;
         if (C_Pub == 2)
         {
-            GameObject gameObject = null;
-            gameObject = GameObject.Find("AdBuddiz");
-            gameObject.SendMessage("ShowAdBud");
+            GameObject.Find("AdBuddiz").SendMessage("ShowAdBud");
             C_Pub = 0;
         }
         PlayerPrefs.SetInt("CompteurPub", C_Pub);
@@ -61,8 +59,7 @@ public class scriptRideau : MonoBehaviour
     /// </summary>
     public IEnumerator RideauFermetureTermine2()
     {
-        GameObject SceneEnCours = null;
-        SceneEnCours = GameObject.Find(PlayerPrefs.GetString("NiveauEnCours"));
+        GameObject SceneEnCours = GameObject.Find(PlayerPrefs.GetString("NiveauEnCours"));
         if (PlayerPrefs.GetFloat("On_A_Gagner_Un_Niveau") == 1.0)
         {
             if (PlayerPrefs.GetInt("ModeDifficulte") == 0)
@@ -143,21 +140,15 @@ public class scriptRideau : MonoBehaviour
     /// </summary>
     public void Destroy()
     {
-        GameObject[] array = null;
-        array = GameObject.FindGameObjectsWithTag("Oeufs");
-        int num = 0;
-        GameObject[] array2 = array;
-        for (int length = array2.Length; num < length; num++)
+        GameObject[] oeufs = GameObject.FindGameObjectsWithTag("Oeufs");
+        foreach (GameObject oeuf in oeufs)
         {
-            UnityEngine.Object.Destroy(array2[num]);
+            UnityEngine.Object.Destroy(oeuf);
         }
-        GameObject[] array3 = null;
-        array3 = GameObject.FindGameObjectsWithTag("Animaux");
-        int num2 = 0;
-        GameObject[] array4 = array3;
-        for (int length2 = array4.Length; num2 < length2; num2++)
+        GameObject[] animaux = GameObject.FindGameObjectsWithTag("Animaux");
+        foreach (GameObject animal in animaux)
         {
-            UnityEngine.Object.Destroy(array4[num2]);
+            UnityEngine.Object.Destroy(animal);
         }
         if (GameObject.Find("MenuScore(Clone)"))
         {

@@ -80,10 +80,9 @@ public class scriptSkullCompteOeuf : MonoBehaviour
         if (nombreOeufsNiveauBonus == 1)
         {
             LaPlanche = GameObject.Find("LaPlanche");
-            int num = 0;
             Vector3 localPosition = LaPlanche.transform.localPosition;
-            float num2 = localPosition.y = num;
-            Vector3 vector = LaPlanche.transform.localPosition = localPosition;
+            localPosition.y = 0;
+            LaPlanche.transform.localPosition = localPosition;
             TempoTrigger = GameObject.Find("Trigger02");
             TempoTrigger.transform.localPosition = new Vector3(0.5036674f, 10.28902f, 0f);
             nombreOeufsNiveauBonus++;
@@ -91,10 +90,9 @@ public class scriptSkullCompteOeuf : MonoBehaviour
         else if (nombreOeufsNiveauBonus == 2)
         {
             LaPlanche = GameObject.Find("LaPlanche");
-            int num3 = 0;
-            Vector3 localPosition2 = LaPlanche.transform.localPosition;
-            float num4 = localPosition2.y = num3;
-            Vector3 vector2 = LaPlanche.transform.localPosition = localPosition2;
+            Vector3 localPosition = LaPlanche.transform.localPosition;
+            localPosition.y = 0;
+            LaPlanche.transform.localPosition = localPosition;
             TempoTrigger = GameObject.Find("Trigger03");
             TempoTrigger.transform.localPosition = new Vector3(0.5036674f, 10.28902f, 0f);
             nombreOeufsNiveauBonus++;
