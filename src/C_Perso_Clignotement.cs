@@ -23,18 +23,18 @@ public class C_Perso_Clignotement : MonoBehaviour {
 	IEnumerator Clignotement () {
 		sprite.color = new Color (1f, 0.5f, 0.5f, 0.5f);
 		yield return new WaitForSeconds(0.2f);
-			sprite.color =  new Color (1f, 1f, 1f, 1f);
+			sprite.color =  Color.white;
 		yield return new WaitForSeconds(0.2f);
 			sprite.color =  new Color (1f, 0.5f, 0.5f, 0.5f);
 		yield return new WaitForSeconds(0.2f);
-			sprite.color =  new Color (1f, 1f, 1f, 1f);
+			sprite.color =  Color.white;
 		yield return new WaitForSeconds(0.2f);
 			sprite.color =  new Color (1f, 0.5f, 0.5f, 0.5f);
 		yield return new WaitForSeconds(0.2f);
-			sprite.color =  new Color (1f, 1f, 1f, 1f);
+			sprite.color =  Color.white;
 		yield return new WaitForSeconds(0.2f);
 			sprite.color =  new Color (1f, 0.5f, 0.5f, 0.5f);
 		yield return new WaitForSeconds(0.2f);
-			sprite.color =  new Color (1f, 1f, 1f, 1f);
+			sprite.color =  Color.white;
 	}
 }

@@ -19,7 +19,7 @@ public class NeonSeul : MonoBehaviour {
 
         renderer.enabled = false;
         RepopPos = new Vector3(0, 10000, 0);
-        DestroyPos = new Vector3(0, 0, 0);
+        DestroyPos = Vector3.zero;
 
 
     }

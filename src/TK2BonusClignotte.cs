@@ -17,11 +17,11 @@ public class TK2BonusClignotte : MonoBehaviour {
 	}
 
 	IEnumerator Transparent () {
-	sprite.color = new Color (1f,1f,1f,1f);
+	sprite.color = Color.white;
 	yield return new WaitForSeconds (0.5f);
 		sprite.color = new Color (1f, 1f, 1f, 0.5f);
 	yield return new WaitForSeconds (0.5f);
-		sprite.color = new Color (1f,1f,1f,1f);
+		sprite.color = Color.white;
 	yield return new WaitForSeconds (0.5f);
 		sprite.color = new Color (1f, 1f, 1f, 0.5f);
 	yield return new WaitForSeconds (0.5f);
@@ -32,6 +32,6 @@ public class TK2BonusClignotte : MonoBehaviour {
 	}
 
 	void Revient () {
-		sprite.color = new Color (1f,1f,1f,1f);
+		sprite.color = Color.white;
 	}
 }

@@ -31,7 +31,7 @@ public class TK2Dalpha : MonoBehaviour {
 	}
 
 	void Revient () {
-		sprite.color = new Color (1f,1f,1f,1f);
+		sprite.color = Color.white;
 	}
 
 

@@ -504,7 +504,7 @@ public class scenemanager : MonoBehaviour
 	// GameObject.Find returns the first object with this name, and only active ones. The name is
 	// the Stars prefab name plus the "(Clone)" suffix that Unity appends.
 	objOeuf = GameObject.Find("Starss(Clone)");
-	objOeuf.transform.localPosition = new Vector3(0,0,0);
+	objOeuf.transform.localPosition = Vector3.zero;
 	}
 
 	

@@ -27,7 +27,7 @@ public class scriptEjectionPiquant : UnityEngine.MonoBehaviour {
         // The current direction is saved before the enemy is frozen, so Wait2 can give it back
         // afterwards.
         DirectionTempo = ((scriptEnnemiGlobal)this.GetComponent(typeof(scriptEnnemiGlobal))).Direction;
-        ((scriptEnnemiGlobal)this.GetComponent(typeof(scriptEnnemiGlobal))).Direction = new UnityEngine.Vector3(0, 0, 0);
+        ((scriptEnnemiGlobal)this.GetComponent(typeof(scriptEnnemiGlobal))).Direction = UnityEngine.Vector3.zero;
         StartCoroutine(Wait2());
     }
     /// <summary>

@@ -30,7 +30,7 @@ public class scriptEnnemiTete : MonoBehaviour
 			// object is disabled.
 			StartCoroutine(Parent.GetComponent<scriptEnnemiGlobal>().InitPositionEnnemi());
 			Quaternion rotation = Parent.transform.rotation;
-			rotation.eulerAngles = new Vector3(0, 0, 0);
+			rotation.eulerAngles = Vector3.zero;
 			Parent.transform.rotation = rotation;
 		}
 	}

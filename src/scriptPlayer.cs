@@ -278,7 +278,7 @@ public class scriptPlayer : MonoBehaviour {
                     OuSuisJe = "Autour";
                     jeToucheBoutonDroite = false;
                     jeToucheBoutonGauche = false;
-                    moveDirection = new Vector3(0, 0, 0);
+                    moveDirection = Vector3.zero;
                     MoveDirection();
                 }
 
@@ -950,7 +950,7 @@ public class scriptPlayer : MonoBehaviour {
         ZoneAire = false;
         TapisRoulant = false;
         bumper = false;
-        moveDirection = new Vector3(0, 0, 0);
+        moveDirection = Vector3.zero;
 
         OeufInvisible();
         partieTermine = false;

@@ -49,11 +49,11 @@ public class scriptPlayer1 : MonoBehaviour {
 		
 		
 		if ((Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended && OuSuisJe=="Gauche") || (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended && OuSuisJe=="Droite")) {
-		moveDirection=new Vector3(0,0,0);
+		moveDirection=Vector3.zero;
 		MoveDirection ();
 		}
 		if(OuSuisJe=="nothing"){
-		moveDirection=new Vector3(0,0,0);
+		moveDirection=Vector3.zero;
 		MoveDirection ();
 		}
 		if (OuSuisJe=="Jump"){

@@ -80,7 +80,7 @@ public class scriptPlayer2 : MonoBehaviour {
 		jeToucheBoutonDroite=false;
 		jeToucheBoutonGauche=false;
 	
-		moveDirection=new Vector3(0,0,0);
+		moveDirection=Vector3.zero;
 		MoveDirection ();
 		}
 		

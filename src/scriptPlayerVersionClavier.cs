@@ -58,7 +58,7 @@ public class scriptPlayerVersionClavier : MonoBehaviour
 				jeToucheBoutonDroite = false;
 				jeToucheBoutonGauche = false;
 			
-				moveDirection = new Vector3(0, 0, 0);  
+				moveDirection = Vector3.zero;  
 			MoveDirection();	
 			}
 			
