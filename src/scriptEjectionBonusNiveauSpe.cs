@@ -36,10 +36,10 @@ public class scriptEjectionBonusNiveauSpe : UnityEngine.MonoBehaviour {
         // Sound only plays when a clip is assigned, so a silent setup needs no clip.
         if (this.audio.clip != null) this.audio.Play();
         RandomBonus();
-        UnityEngine.Rigidbody firstInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+        UnityEngine.Rigidbody instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
         // Only a drop spawned by a manual trigger gets a small random spin (-15..14, int
         // overload); when random is 1 the second bonus is left unspun.
-        if (ModeAuto == false && random != 1) firstInst.angularVelocity = new UnityEngine.Vector3(0, 0, UnityEngine.Random.Range(-15, 15));
+        if (ModeAuto == false && random != 1) instance.angularVelocity = new UnityEngine.Vector3(0, 0, UnityEngine.Random.Range(-15, 15));
         // Collisions are turned back on right away here, with no delay as in the other scripts,
         // because there is no coroutine to wait in.
         UnityEngine.Physics.IgnoreLayerCollision(9, 13, false);

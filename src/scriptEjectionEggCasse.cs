@@ -17,25 +17,25 @@ public class scriptEjectionEggCasse : UnityEngine.MonoBehaviour {
             instance.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
         }
         if (nombreOeufEjecte == 2) {
-            UnityEngine.Rigidbody secondInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
-            secondInst.velocity = new UnityEngine.Vector3(-0.1f, 0.7f, 0) * forceExpulsionCoin;
-            secondInst.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
-            secondInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
-            secondInst.velocity = new UnityEngine.Vector3(0.3f, 0.6f, 0) * forceExpulsionCoin;
-            secondInst.angularVelocity = new UnityEngine.Vector3(0, 0, -350);
+            UnityEngine.Rigidbody instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+            instance.velocity = new UnityEngine.Vector3(-0.1f, 0.7f, 0) * forceExpulsionCoin;
+            instance.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
+            instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+            instance.velocity = new UnityEngine.Vector3(0.3f, 0.6f, 0) * forceExpulsionCoin;
+            instance.angularVelocity = new UnityEngine.Vector3(0, 0, -350);
         }
         if (nombreOeufEjecte == 3) {
-            UnityEngine.Rigidbody subInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
-            subInst.velocity = new UnityEngine.Vector3(-0.1f, 0.7f, 0) * forceExpulsionCoin;
-            subInst.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
-            subInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
-            subInst.velocity = new UnityEngine.Vector3(0, 0.5f, 0) * forceExpulsionCoin;
-            subInst.angularVelocity = new UnityEngine.Vector3(0, 0, -350);
-            subInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+            UnityEngine.Rigidbody instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+            instance.velocity = new UnityEngine.Vector3(-0.1f, 0.7f, 0) * forceExpulsionCoin;
+            instance.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
+            instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+            instance.velocity = new UnityEngine.Vector3(0, 0.5f, 0) * forceExpulsionCoin;
+            instance.angularVelocity = new UnityEngine.Vector3(0, 0, -350);
+            instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
             // Three eggs fan out left, straight up and right, and the middle one is slower (0.5
             // against 0.7) so they don't overlap.
-            subInst.velocity = new UnityEngine.Vector3(0.35f, 0.6f, 0) * forceExpulsionCoin;
-            subInst.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
+            instance.velocity = new UnityEngine.Vector3(0.35f, 0.6f, 0) * forceExpulsionCoin;
+            instance.angularVelocity = new UnityEngine.Vector3(0, 0, 350);
         }
         Destroy(this.gameObject);
     }

@@ -21,13 +21,13 @@ public class scriptEjectionPieces : UnityEngine.MonoBehaviour {
     }
     public virtual System.Collections.IEnumerator Piece() {
         RandomBonus();
-        UnityEngine.Rigidbody firstInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
-        firstInst.velocity = new UnityEngine.Vector3(-0.3f, 1, 0) * forceExpulsionCoin * random2;
+        UnityEngine.Rigidbody instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+        instance.velocity = new UnityEngine.Vector3(-0.3f, 1, 0) * forceExpulsionCoin * random2;
         // The second roll gives the right-hand piece its own type and speed, independent of the
         // left one.
         RandomBonus();
-        firstInst = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
-        firstInst.velocity = new UnityEngine.Vector3(0.3f, 1, 0) * forceExpulsionCoin * random2;
+        instance = ((UnityEngine.Rigidbody)Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity));
+        instance.velocity = new UnityEngine.Vector3(0.3f, 1, 0) * forceExpulsionCoin * random2;
         yield return new UnityEngine.WaitForSeconds(0.3f);
         UnityEngine.Physics.IgnoreLayerCollision(9, 13, false);
         UnityEngine.Physics.IgnoreLayerCollision(13, 2, false);

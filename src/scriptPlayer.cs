@@ -981,9 +981,9 @@ public class scriptPlayer : MonoBehaviour {
 
                 GameObject Tuto_02 = GameObject.Find("Tuto_02_Catch_Egg");
 
-                Vector3 TempoPosCam = Tuto_02.transform.localPosition;
-                TempoPosCam.y = 34.98436f;
-                Tuto_02.transform.localPosition = TempoPosCam;
+                Vector3 TempoPos = Tuto_02.transform.localPosition;
+                TempoPos.y = 34.98436f;
+                Tuto_02.transform.localPosition = TempoPos;
 
                 Neon = GameObject.Find("Neon");
                 Neon.renderer.enabled = true;
@@ -1008,15 +1008,15 @@ public class scriptPlayer : MonoBehaviour {
                 Starss.transform.localPosition = f;
 
 
-                GameObject PanelsMAting = GameObject.Find("CubeEtoile");
+                GameObject CubeEtoile = GameObject.Find("CubeEtoile");
 
 
-                Vector3 f2 = PanelsMAting.transform.localPosition;
+                Vector3 f2 = CubeEtoile.transform.localPosition;
                 f2.x = -148;
-                PanelsMAting.transform.localPosition = f2;
+                CubeEtoile.transform.localPosition = f2;
 
 
-                   n CubeEtoileComponent = (n)PanelsMAting.GetComponent(typeof(n));
+                   n CubeEtoileComponent = (n)CubeEtoile.GetComponent(typeof(n));
 
                          CubeEtoileComponent.JustOneSound();
 
@@ -1041,17 +1041,17 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
 
-                        Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        TempoPosCam4.y = -6.702244f;
-                        Tuto_03.transform.localPosition = TempoPosCam4;
+                        Vector3 TempoPos4 = Tuto_03.transform.localPosition;
+                        TempoPos4.y = -6.702244f;
+                        Tuto_03.transform.localPosition = TempoPos4;
 
 
                     }
                     else
                     {
-                        Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        TempoPosCam4.y = 9.656651f;
-                        Tuto_03.transform.localPosition = TempoPosCam4;
+                        Vector3 TempoPos4 = Tuto_03.transform.localPosition;
+                        TempoPos4.y = 9.656651f;
+                        Tuto_03.transform.localPosition = TempoPos4;
 
                     }
                 }
@@ -1064,9 +1064,9 @@ public class scriptPlayer : MonoBehaviour {
                     {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
-                        Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        TempoPosCam4.y = -6.702244f;
-                        Tuto_03.transform.localPosition = TempoPosCam4;
+                        Vector3 TempoPos4 = Tuto_03.transform.localPosition;
+                        TempoPos4.y = -6.702244f;
+                        Tuto_03.transform.localPosition = TempoPos4;
 
 
                     }
@@ -1076,9 +1076,9 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg_Pub");
 
 
-                        Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        TempoPosCam4.y = 9.656651f;
-                        Tuto_03.transform.localPosition = TempoPosCam4;
+                        Vector3 TempoPos4 = Tuto_03.transform.localPosition;
+                        TempoPos4.y = 9.656651f;
+                        Tuto_03.transform.localPosition = TempoPos4;
 
                     }
                 }
@@ -1121,9 +1121,9 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
 
-                        Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        TempoPosCam4.y = -6.702244f;
-                        Tuto_03.transform.localPosition = TempoPosCam4;
+                        Vector3 TempoPos4 = Tuto_03.transform.localPosition;
+                        TempoPos4.y = -6.702244f;
+                        Tuto_03.transform.localPosition = TempoPos4;
                     }
                     else
                     {
@@ -1139,9 +1139,9 @@ public class scriptPlayer : MonoBehaviour {
                         Tuto_03 = GameObject.Find("Tuto_03_bring_the_egg");
 
 
-                        Vector3 TempoPosCam4 = Tuto_03.transform.localPosition;
-                        TempoPosCam4.y = -6.702244f;
-                        Tuto_03.transform.localPosition = TempoPosCam4;
+                        Vector3 TempoPos4 = Tuto_03.transform.localPosition;
+                        TempoPos4.y = -6.702244f;
+                        Tuto_03.transform.localPosition = TempoPos4;
                     }
                     else
                     {

@@ -10,6 +10,6 @@ public class scriptStarDecor : MonoBehaviour
 
     public void RandomVitesse()
     {
-        float num = UnityEngine.Random.Range(0.1f, 2f);
+        float vitesse = UnityEngine.Random.Range(0.1f, 2f);
     }
 }
