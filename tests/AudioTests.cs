@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J25: the menu music kept playing, fade-outs, prefs written at start, one-shot sounds.
+// The menu music kept playing, fade-outs, prefs written at start, one-shot sounds.
 public class AudioTests : Play
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J31: the older player controllers, camera follow, parenting, falling objects. J32: cleaning a level.
+// The older player controllers, camera follow, parenting, falling objects. Cleaning a level.
 public class ControllersTests : Play
 {
 	static readonly string[] buttons = { "Droite", "Gauche", "Jump", "Autour" };

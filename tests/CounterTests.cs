@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J15: the digit counter and the lives shown as images.
+// The digit counter and the lives shown as images.
 public class CounterTests : Play
 {
 	static scriptSystemAnimation2DNew Images(GameObject go, Texture[] textures)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J26: effects: neon signs, tk2d fades and blinks, sprite swaps, character clips, star bursts, short-lived objects.
+// Effects: neon signs, tk2d fades and blinks, sprite swaps, character clips, star bursts, short-lived objects.
 public class EffectsTests : Play
 {
 	static scriptPlayAnimWithTK2D Chicken()

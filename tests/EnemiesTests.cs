@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J1: the logo and the first scene. J9: enemies patrol, hurt, die when stomped and come back.
+// The logo and the first scene. Enemies patrol, hurt, die when stomped and come back.
 public class EnemiesTests : Play
 {
 	static GameObject Part(GameObject owner, string name, float y, Vector3 size, params Type[] types)

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J10: coins and items score, sound and raise the plank; bonus throws; bonus lamps.
+// Coins and items score, sound and raise the plank; bonus throws; bonus lamps.
 public class ItemsTests : Play
 {
 	static Rigidbody Thrown(string name)

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The example's level: its start (J2), eggs caught (J5), brought to the chicken (J6), spawned by
-// the scenario (J7), broken by a hurt (J8), and the win and loss (J16).
+// The example's level: its start, eggs caught, brought to the chicken, spawned by the
+// scenario, broken by a hurt, and the win and loss.
 public class LevelTests : Play
 {
 	Level level;

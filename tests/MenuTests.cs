@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J20 menus and quit, J21 button presses and the curtain, J22 difficulty modes, J23 pause.
+// Menus and quit, button presses and the curtain, difficulty modes, pause.
 public class MenuTests : Play
 {
 	static void Key(string key) { Host.Press(key); Host.Frame(); Host.Release(key); Host.Frame(); }
@@ -19,7 +19,7 @@ public class MenuTests : Play
 	// What Touch1 sends for a tap; the finger lifts on the next frame, on the button.
 	static void Press(tk2dButton button) { button.SendMessage("coHandleButtonPress", 0); Host.Run(0.5f); }
 
-	// J20
+	// Menus and quit
 	[Fact]
 	public void WorldMenuSumsBestScoresAndTGoesBackToThePreviousMenu()
 	{
@@ -130,7 +130,7 @@ public class MenuTests : Play
 		Assert.Null(GameObject.Find(group.name));
 	}
 
-	// J21
+	// Button presses and the curtain
 	[Fact]
 	public void NextPressBringsTheCurtainWhichSwapsTheLevelOnceUnloaded()
 	{
@@ -240,7 +240,7 @@ public class MenuTests : Play
 		Assert.Empty(Host.Errors);
 	}
 
-	// J22
+	// Difficulty modes
 	static tk2dButton[] Modes(int saved, out tk2dAnimatedSprite dessin, out Renderer[] banners)
 	{
 		PlayerPrefs.SetInt("ModeDifficulte", saved);
@@ -315,7 +315,7 @@ public class MenuTests : Play
 		Assert.Equal(spicyKept, GameObject.Find("Piment") != null);
 	}
 
-	// J23
+	// Pause
 	static GameObject PauseMenu(string flags)
 	{
 		GameObject menu = Make("MenuPause", typeof(scriptPause));
@@ -329,7 +329,7 @@ public class MenuTests : Play
 	{
 		Host.Platform = RuntimePlatform.Android;
 		PauseMenu("MenuResumeButtonResume");
-		// The level's own Start (J2) fails here on the level parts not built; its Update is what is tested.
+		// The level's own Start fails here on the level parts not built; its Update is what is tested.
 		var music = Make<AudioSource>("CameraMainCamera", typeof(scenemanager));
 		var hurry = Make<AudioSource>("HurryUp(Clone)");
 		GameObject egg = Make("01_Button"), clock = Make("01_ButtonUnivers");

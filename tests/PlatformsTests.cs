@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J12: platforms, crumbling, elevators, pass-through from below, moving.
+// Platforms, crumbling, elevators, pass-through from below, moving.
 public class PlatformsTests : Play
 {
 	// The player, 16 high, standing at (x, y) on a solid ground box whose top is y 0 from x -20 to 20.

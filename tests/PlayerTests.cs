@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J3 running, J4 jumping, J13 chests, J21 a touch reaching a button: the player of the example's
+// Running, jumping, chests, a touch reaching a button: the player of the example's
 // level on its ground, driven by keys and touches.
 public class PlayerTests : Play
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J18: next levels, Bis levels and padlocks unlocked; J19: bonus levels opened by a world's stars.
+// Next levels, Bis levels and padlocks unlocked; bonus levels opened by a world's stars.
 public class ProgressTests : Play
 {
 	const string Open = "NiveauDeverouille", Next10 = "Levels/Prefab/Level_10";
@@ -125,7 +125,7 @@ public class ProgressTests : Play
 		Assert.Equal(y > 0, PlayerPrefs.GetString("Unlock_Levels/Prefab/Level_30" + mode) == Open);
 	}
 
-	// J19: a world's best stars in the mode played; in spicy mode world 1's first two levels have their own names.
+	// A world's best stars in the mode played; in spicy mode world 1's first two levels have their own names.
 	static void Stars(int first, int mode, float total)
 	{
 		for (int i = first; i < first + 9; i++, total -= 3)

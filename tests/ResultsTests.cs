@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J17: the results screen, its stars and the bests saved by the curtain; J24: the menu counters.
+// The results screen, its stars and the bests saved by the curtain; the menu counters.
 public class ResultsTests : Play
 {
 	static void Prefs(int mode, float coins, float time, float items, float eggs, float malus, float best = 0)
@@ -230,7 +230,7 @@ public class ResultsTests : Play
 		Assert.False(PlayerPrefs.HasKey("TutoYouLose"));
 	}
 
-	// J24
+	// The menu counters
 	static TextMeshExample Counter(string name)
 	{
 		var counter = Make<TextMeshExample>(name, typeof(tk2dTextMesh));

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J28 store, J29 leaderboard, J30 ads: the game's buttons and scripts against the service stand-ins.
+// The store, the leaderboard and ads: the game's buttons and scripts against the service stand-ins.
 public class ServicesTests : Play
 {
 	static tk2dButton Button(string name, System.Action<tk2dButton> flags)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J11: switches, mines, doors, bombs and cannons.
+// Switches, mines, doors, bombs and cannons.
 public class SwitchesTests : Play
 {
 	// A trigger at the origin showing sprite "on" or "off" through scriptChangeSprite.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J14: the level timer, hurry-up and music fade at 10 s, time-out loses.
+// The level timer, hurry-up and music fade at 10 s, time-out loses.
 public class TimerTests : Play
 {
 	// "Timer" counting down from score, the scene manager on "CameraMainCamera" with the music, the

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J27: the tutorial steps follow the player through the Trigger_Tuto_* triggers.
+// The tutorial steps follow the player through the Trigger_Tuto_* triggers.
 public class TutorialTests : Play
 {
 	static GameObject Player()
