@@ -10,7 +10,7 @@ public class scriptPlayerMeilleurPourlInstant : MonoBehaviour {
 	public float gravity = 20.0f;
 	public string OuSuisJe;
 	public string OuSuisJeJump;
-	public Vector2 deltaPos = new Vector2 (0, 0);
+	public Vector2 deltaPos = Vector2.zero;
 	public bool jeToucheBoutonDroite;
 	public bool jeToucheBoutonGauche;
 	public bool jeToucheBoutonJump;
@@ -27,12 +27,9 @@ public class scriptPlayerMeilleurPourlInstant : MonoBehaviour {
 	void Update ()  
 	{	
 
-		bool bb = true;
-
 		//petit correctif bloqué en Z
-				float ifZOk = 0;
 				// Z is forced to 0 every frame so the character stays on the 2D plane.
-				transform.position = new Vector3 (transform.position.x, transform.position.y, ifZOk);
+				transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
 			
 		// The keys k and j drive the same state as the touch buttons.
 		if (Input.GetKeyDown ("k"))
@@ -54,11 +51,11 @@ public class scriptPlayerMeilleurPourlInstant : MonoBehaviour {
 		//GESTION DU SAUT
 		//test si Trigger entre sol et player est en saut enable 
 
-if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayerTriggerSaut))).SautEnable == bb)
+if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayerTriggerSaut))).SautEnable == true)
 		{
 		// Cleared when a touch hits the Jump button and set again only on landing, so one jump per
 		// landing.
-		if (Un_Saut_A_La_Fois == bb) // evite que le player tape le plafond et fasse un double saut !! comme dans VVVVVVV
+		if (Un_Saut_A_La_Fois == true) // evite que le player tape le plafond et fasse un double saut !! comme dans VVVVVVV
 					{
 							RaycastHit hitJump;
 							//toujours vitesse fixe en laissant en y our le saut!!
@@ -91,7 +88,7 @@ if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayer
 											directionAuMomentDuSaut = "Gauche";
 
 
-									jeToucheBoutonJump = bb;
+									jeToucheBoutonJump = true;
 									moveDirection.y = jumpSpeed;
 
 								} else
@@ -142,7 +139,7 @@ if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayer
 					rotationDroite.y = 180;
 					transform.rotation = rotationDroite;
 								GestionAccelerationPerso ();
-							jeToucheBoutonDroite = bb;
+							jeToucheBoutonDroite = true;
 						// Both directions use (-1,0,0); MoveDirection turns it by the rotation set
 						// just above, so facing gives the direction.
 						moveDirection = new Vector3 (-1, 0, 0);
@@ -160,7 +157,7 @@ if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayer
 											rotationGauche.y = 0;
 											transform.rotation = rotationGauche;
 											GestionAccelerationPerso ();
-											jeToucheBoutonGauche = bb;
+											jeToucheBoutonGauche = true;
 											moveDirection = new Vector3 (-1, 0, 0);
 								
 								MoveDirection ();
@@ -178,7 +175,7 @@ if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayer
 					OuSuisJe = "Autour";
 					jeToucheBoutonDroite = false;
 					jeToucheBoutonGauche = false;
-					moveDirection= new Vector3 (0, 0, 0);
+					moveDirection= Vector3.zero;
 					MoveDirection ();
 
 					
@@ -207,7 +204,7 @@ if (((scriptPlayerTriggerSaut)PlayerTriggerSaut.GetComponent(typeof(scriptPlayer
 										directionAuMomentDuSaut = "Gauche";
 
 
-								jeToucheBoutonJump = bb;
+								jeToucheBoutonJump = true;
 								moveDirection.y = jumpSpeed;
 
 							} else
