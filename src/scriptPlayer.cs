@@ -1342,14 +1342,14 @@ public class scriptPlayer : MonoBehaviour {
 
         if (other.name == "TriggerHautDroite")
         {
-            GameObject TriggerHautDroite = GameObject.Find("TriggerHautGauche");
-            transform.position = new Vector3(TriggerHautDroite.transform.position.x + 17, TriggerHautDroite.transform.position.y, 0);
+            GameObject TriggerHautGauche = GameObject.Find("TriggerHautGauche");
+            transform.position = new Vector3(TriggerHautGauche.transform.position.x + 17, TriggerHautGauche.transform.position.y, 0);
 
         }
         if (other.name == "TriggerHautGauche")
         {
-            GameObject TriggerHautGauche = GameObject.Find("TriggerHautDroite");
-            transform.position = new Vector3(TriggerHautGauche.transform.position.x - 17, TriggerHautGauche.transform.position.y, 0);
+            GameObject TriggerHautDroite = GameObject.Find("TriggerHautDroite");
+            transform.position = new Vector3(TriggerHautDroite.transform.position.x - 17, TriggerHautDroite.transform.position.y, 0);
 
         }
 
